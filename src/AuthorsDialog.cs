@@ -3,10 +3,7 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
-using Legioner.GUI;
-using Legioner.GamePads;
-using Legioner.WarSounds;
-using Legioner.PlayerControls;
+using static Legioner.GamePads;
 
 namespace Legioner
 {

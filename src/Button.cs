@@ -573,7 +573,7 @@ namespace Legioner
                         // The fade is drawn with additive blending for types 4, 5 and 34. The
                         // colour's alpha comes from |Alpha|, so it ranges from 0 to 255.
                         spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
-                        spriteBatch.Draw(ButtonGame, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                        spriteBatch.Draw(ButtonGame, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
                     }
                     else if (this.Blur != 0)
                     {
@@ -617,7 +617,7 @@ namespace Legioner
                     {
                         spriteBatch.End();
                         spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
-                        spriteBatch.Draw(ButtonOptions, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                        spriteBatch.Draw(ButtonOptions, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
                     }
                     else if (this.Blur != 0)
                     {
@@ -656,7 +656,7 @@ namespace Legioner
                     {
                         spriteBatch.End();
                         spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
-                        spriteBatch.Draw(ButtonAuthors, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                        spriteBatch.Draw(ButtonAuthors, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
                     }
                     else if (this.Blur != 0)
                     {
@@ -701,7 +701,7 @@ namespace Legioner
                         {
                             spriteBatch.End();
                             spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
-                            spriteBatch.Draw(ButtonBuyGame, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                            spriteBatch.Draw(ButtonBuyGame, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                         }
                     }
@@ -727,7 +727,7 @@ namespace Legioner
                         if (this.Blur == 0 && this.Alpha == 255)
                             spriteBatch.Draw(ButtonSoundOn, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
                         else if (this.Alpha != 255)
-                            spriteBatch.Draw(ButtonSoundOn, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                            spriteBatch.Draw(ButtonSoundOn, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
                         else if (this.Blur != 0)
                         {
                             BlurEffect.Parameters["xBlur"].SetValue(0.01f);
@@ -752,7 +752,7 @@ namespace Legioner
                         if (this.Blur == 0 && this.Alpha == 255)
                             spriteBatch.Draw(ButtonSoundOff, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
                         else if (this.Alpha != 255)
-                            spriteBatch.Draw(ButtonSoundOff, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                            spriteBatch.Draw(ButtonSoundOff, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
                         else if (this.Blur != 0)
                         {
                             BlurEffect.Parameters["xBlur"].SetValue(0.01f);
@@ -780,7 +780,7 @@ namespace Legioner
                     spriteBatch.Draw(Campaign1, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
 
                 else if (this.Alpha != 255)
-                    spriteBatch.Draw(Campaign1, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                    spriteBatch.Draw(Campaign1, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                 else if (this.Blur != 0)
                 {
@@ -803,7 +803,7 @@ namespace Legioner
                     spriteBatch.Draw(Campaign2, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
 
                 else if (this.Alpha != 255)
-                    spriteBatch.Draw(Campaign2, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                    spriteBatch.Draw(Campaign2, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                 else if (this.Blur != 0)
                 {
@@ -826,7 +826,7 @@ namespace Legioner
                     spriteBatch.Draw(Campaign3, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
 
                 else if (this.Alpha != 255)
-                    spriteBatch.Draw(Campaign3, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                    spriteBatch.Draw(Campaign3, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                 else if (this.Blur != 0)
                 {
@@ -849,7 +849,7 @@ namespace Legioner
                     spriteBatch.Draw(MechBay, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
 
                 else if (this.Alpha != 255)
-                    spriteBatch.Draw(MechBay, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                    spriteBatch.Draw(MechBay, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                 else if (this.Blur != 0)
                 {
@@ -883,7 +883,7 @@ namespace Legioner
                 {
                     spriteBatch.End();
                     spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
-                    spriteBatch.Draw(Survival, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                    spriteBatch.Draw(Survival, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                     spriteBatch.DrawString(fontArial, "Survival", new Vector2(Position.X + 7, Position.Y + 170), Color.White, 0, Vector2.Zero, 0.95f, SpriteEffects.None, 0f);
                 }
@@ -922,7 +922,7 @@ namespace Legioner
                 {
                     spriteBatch.End();
                     spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
-                    spriteBatch.Draw(Duel, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                    spriteBatch.Draw(Duel, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                     spriteBatch.DrawString(fontArial, "Duel", new Vector2(Position.X + 17, Position.Y + 170), Color.White, 0, Vector2.Zero, 0.95f, SpriteEffects.None, 0f);
                 }
@@ -950,7 +950,7 @@ namespace Legioner
                     spriteBatch.Draw(Mission1, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
 
                 else if (this.Alpha != 255)
-                    spriteBatch.Draw(Mission1, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                    spriteBatch.Draw(Mission1, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                 else if (this.Blur != 0)
                 {
@@ -973,7 +973,7 @@ namespace Legioner
                     spriteBatch.Draw(Mission2, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
 
                 else if (this.Alpha != 255)
-                    spriteBatch.Draw(Mission2, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                    spriteBatch.Draw(Mission2, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                 else if (this.Blur != 0)
                 {
@@ -996,7 +996,7 @@ namespace Legioner
                     spriteBatch.Draw(Mission3, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
 
                 else if (this.Alpha != 255)
-                    spriteBatch.Draw(Mission3, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                    spriteBatch.Draw(Mission3, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                 else if (this.Blur != 0)
                 {
@@ -1019,7 +1019,7 @@ namespace Legioner
                     spriteBatch.Draw(Mission4, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
 
                 else if (this.Alpha != 255)
-                    spriteBatch.Draw(Mission4, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                    spriteBatch.Draw(Mission4, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                 else if (this.Blur != 0)
                 {
@@ -1042,7 +1042,7 @@ namespace Legioner
                     spriteBatch.Draw(Mission5, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
 
                 else if (this.Alpha != 255)
-                    spriteBatch.Draw(Mission5, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                    spriteBatch.Draw(Mission5, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                 else if (this.Blur != 0)
                 {
@@ -1065,7 +1065,7 @@ namespace Legioner
                     spriteBatch.Draw(Mission6, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
 
                 else if (this.Alpha != 255)
-                    spriteBatch.Draw(Mission6, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                    spriteBatch.Draw(Mission6, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                 else if (this.Blur != 0)
                 {
@@ -1088,7 +1088,7 @@ namespace Legioner
                     spriteBatch.Draw(Intro, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
 
                 else if (this.Alpha != 255)
-                    spriteBatch.Draw(Intro, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                    spriteBatch.Draw(Intro, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                 else if (this.Blur != 0)
                 {
@@ -1111,7 +1111,7 @@ namespace Legioner
                     spriteBatch.Draw(Outro, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
 
                 else if (this.Alpha != 255)
-                    spriteBatch.Draw(Outro, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                    spriteBatch.Draw(Outro, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                 else if (this.Blur != 0)
                 {
@@ -1148,7 +1148,7 @@ namespace Legioner
                             }
                             else if (this.Alpha != 255)
                             {
-                                spriteBatch.Draw(ButtonOK, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                                spriteBatch.Draw(ButtonOK, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
                                 spriteBatch.DrawString(fontArial, Text, new Vector2(Position.X + 38, Position.Y + 17), Color.White, 0.0f, Vector2.Zero, 0.5F, SpriteEffects.None, 0f);
                             }
                             else if (this.Blur != 0)
@@ -1199,7 +1199,7 @@ namespace Legioner
                     }
                     else if (this.Alpha != 255)
                     {
-                        spriteBatch.Draw(ButtonCancel, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (byte)Math.Abs(Alpha)));
+                        spriteBatch.Draw(ButtonCancel, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
                         spriteBatch.DrawString(fontArial, Text, new Vector2(Position.X + 35, Position.Y + 17), Color.White, 0.0f, Vector2.Zero, 0.5F, SpriteEffects.None, 0f);
                     }
                     else if (this.Blur != 0)

@@ -135,7 +135,7 @@ namespace Legioner
 
             // The window result goes into pad one's slot of blIsClicked; nothing else in this
             // class reads it.
-            dialog.Update(ref blIsClicked[(byte)EGamePad.one]);
+            dialog.Update(ref blIsClicked[(byte)PlayerIndex.One]);
 
             for (byte i = 0; i < 4; i++)
             {

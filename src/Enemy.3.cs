@@ -19,14 +19,6 @@ namespace Legioner
 	{
 		//--------+---------+---------+---------+---------+---------+-------
 		//Упаковка информации
-		public byte btEnemyCount;
-		public byte btEnemyExistingStatus;
-		EnemiesScins[] enemiesScins = new EnemiesScins[14];
-		public EnemiesInfo[] enemiesInfo;
-		/// <summary>
-		/// Fixed at 30 slots, matching the loop bound in fnMoveRobots.
-		/// </summary>
-		public EnemiesList[] enemiesList = new EnemiesList[30];
 
 		/// <summary>
 		/// Батальон передвижения роботов

@@ -35,7 +35,7 @@ namespace Legioner
                     {
                         // The tint comes from the type table with alpha forced to 255, so per-type
                         // colour never makes an enemy see-through.
-                        enemyHue = new Color(enemiesInfo[enemiesList[btEnemySearch].btType].btHueR, enemiesInfo[enemiesList[btEnemySearch].btType].btHueG, enemiesInfo[enemiesList[btEnemySearch].btType].btHueB, 255);
+                        enemyHue = new Color((int)enemiesInfo[enemiesList[btEnemySearch].btType].btHueR, enemiesInfo[enemiesList[btEnemySearch].btType].btHueG, enemiesInfo[enemiesList[btEnemySearch].btType].btHueB, 255);
                     }
                     //Рыки******************************************************************
                     if ( (enemiesInfo[enemiesList[btEnemySearch].btType].btScin == 0) || (enemiesInfo[enemiesList[btEnemySearch].btType].btScin == 2) || (enemiesInfo[enemiesList[btEnemySearch].btType].btScin == 6) )  

@@ -11,9 +11,6 @@ namespace Legioner
 {
     public partial class Enemy
     {
-        public byte btEnemyCount;
-        public EnemiesInfo[] enemiesInfo;
-        public EnemiesList[] enemiesList;
         public void fnDrawEnemiesHPBar(SpriteBatch spriteBatch, GraphicsDeviceManager graphics, Matrix translationMatrix)
         {
             byte btLen = 0;

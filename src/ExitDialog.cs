@@ -90,10 +90,10 @@ namespace Legioner
                                                        GamePad.GetState(GamePads.GamePadsIndexes.Three),
                                                        GamePad.GetState(GamePads.GamePadsIndexes.Four) };
 
-            PMouse.fnGetState((byte)Mouse.EMouse.one);
-            PMouse.fnGetState((byte)Mouse.EMouse.two);
-            PMouse.fnGetState((byte)Mouse.EMouse.three);
-            PMouse.fnGetState((byte)Mouse.EMouse.four);
+            PMouse.fnGetState((byte)PlayerIndex.One);
+            PMouse.fnGetState((byte)PlayerIndex.Two);
+            PMouse.fnGetState((byte)PlayerIndex.Three);
+            PMouse.fnGetState((byte)PlayerIndex.Four);
 
             // All four pads share one focus index, so any player can steer the dialog.
             for (byte i = 0; i < 4; i++)

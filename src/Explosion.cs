@@ -455,7 +455,7 @@ namespace Legioner
                     // centre the mark on (x, y).
                     spriteBatch.Draw(Dirt[dirtList[i].shDirtNumber],
                         new Vector2(dirtList[i].x - Dirt[dirtList[i].shDirtNumber].Width / 2, dirtList[i].y - Dirt[dirtList[i].shDirtNumber].Height / 2),
-                        new Color(255, 255, 255, dirtList[i].btAlpha));
+                        new Color(255, 255, 255, (int)dirtList[i].btAlpha));
                 }
             }
         }
@@ -472,7 +472,7 @@ namespace Legioner
                     // Alpha goes into the tint colour, so the texture fades as btAlpha drops.
                     spriteBatch.Draw(Scrap[scrapList[i,j].btScrapNumber],
                         new Vector2(scrapList[i,j].x - Scrap[scrapList[i,j].btScrapNumber].Width / 2, scrapList[i,j].y - Scrap[scrapList[i,j].btScrapNumber].Height / 2),
-                        new Color(255, 255, 255, scrapList[i, j].btAlpha));
+                        new Color(255, 255, 255, (int)scrapList[i, j].btAlpha));
                 }
             }
         }

@@ -6,7 +6,6 @@ using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Media;
-using Microsoft.Xna.Framework.Net;
 namespace Legioner
 {
     public partial class Level
@@ -201,7 +200,7 @@ namespace Legioner
                     if (bulletsList[btPlayerRobotNumber, i, j].blIsBulletExist)
                     {
                         #region regular bullets
-                        if (bulletsList[btPlayerRobotNumber, i, j].btBulletTypeName == (byte)BulletsTypes.btBulletGeneralName)
+                        if (bulletsList[btPlayerRobotNumber, i, j].btBulletTypeName == (byte)GunsTypeName.MachineGun)
                         {
                             // Integer halving of the bullet size: width 5 gives a box from X-2 to
                             // X+3.
@@ -219,11 +218,11 @@ namespace Legioner
                                 {
                                     // Bridge forms, barbed wire and the partisan flag never stop
                                     // bullets, so shots pass over them.
-                                    if (objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectsTypes.btBridgeFormForward &&
-                                        objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectsTypes.btBridgeFormBackward &&
-                                        objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectsTypes.btBarbedWireB &&
-                                        objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectsTypes.btBarbedWireF &&
-                                        objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectsTypes.btPartisanFlag)
+                                    if (objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectType.shop &&
+                                        objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectType.lift &&
+                                        objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectType.key &&
+                                        objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectType.loot &&
+                                        objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectType.trap)
                                     {
                                         if (objectsList[btCurrentLevelPictueNumber, k].btColT == 1) //rectangle hitbox
                                         {
@@ -294,9 +293,9 @@ namespace Legioner
                         }
                         #endregion
                         #region exploding bullets
-                        else if (bulletsList[btPlayerRobotNumber, i, j].btBulletTypeName == (byte)BulletsTypes.btBulletTankRocket ||//rocket logic, armor piercing damage
-                            bulletsList[btPlayerRobotNumber, i, j].btBulletTypeName == (byte)BulletsTypes.btBulletPanzerfaust3 ||
-                            bulletsList[btPlayerRobotNumber, i, j].btBulletTypeName == (byte)BulletsTypes.btBulletRocketLauncher)
+                        else if (bulletsList[btPlayerRobotNumber, i, j].btBulletTypeName == (byte)GunsTypeName.BFG ||//rocket logic, armor piercing damage
+                            bulletsList[btPlayerRobotNumber, i, j].btBulletTypeName == (byte)GunsTypeName.MineLauncher ||
+                            bulletsList[btPlayerRobotNumber, i, j].btBulletTypeName == (byte)GunsTypeName.RocketLauncher)
                         {
                             #region detonating bullets
                             // A target X of 0 means the rocket has no detonation point. After it
@@ -335,16 +334,16 @@ namespace Legioner
                             {
                                 if (objectsList[btCurrentLevelPictueNumber, k].blIsExist)
                                 {
-                                    if (objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectsTypes.btBridgeFormForward &&
-                                    objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectsTypes.btBridgeFormBackward &&
-                                    objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectsTypes.btBarbedWireB &&
-                                    objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectsTypes.btBarbedWireF &&
-                                    objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectsTypes.btPartisanFlag)
+                                    if (objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectType.shop &&
+                                    objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectType.lift &&
+                                    objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectType.key &&
+                                    objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectType.loot &&
+                                    objectsList[btCurrentLevelPictueNumber, k].btObjectType != (byte)ObjectType.trap)
                                     {
-                                        // Panzerfaust3 rounds only collide with objects whose
+                                        // Mortar (MineLauncher) rounds only collide with objects whose
                                         // btArmor is 1. Other rocket types collide with every
                                         // object that is not excluded above.
-                                        if (objectsList[btCurrentLevelPictueNumber, k].btArmor == 1 || bulletsList[btPlayerRobotNumber, i, j].btBulletTypeName != (byte)BulletsTypes.btBulletPanzerfaust3)
+                                        if (objectsList[btCurrentLevelPictueNumber, k].btArmor == 1 || bulletsList[btPlayerRobotNumber, i, j].btBulletTypeName != (byte)GunsTypeName.MineLauncher)
                                         {
                                             if (objectsList[btCurrentLevelPictueNumber, k].btColT == 1) //rectangle hitbox
                                             {

@@ -17,7 +17,7 @@ namespace Legioner
                 {
                     if (bulletsList[btPlayerRobotNumber, j, i].blIsBulletExist)
                     {
-                        if (bulletsList[btPlayerRobotNumber, j, i].btBulletTypeName == (byte)BulletsData.Data.LIGHT_BULLET)
+                        if (bulletsList[btPlayerRobotNumber, j, i].btBulletTypeName == (byte)GunsTypeName.MachineGun)
                         {
                             // Light bullets are removed once their integer position leaves the
                             // arena's inner rectangle, X 50..1240 and Y 30..690. They leave only
@@ -30,8 +30,8 @@ namespace Legioner
                                 bulletsList[btPlayerRobotNumber, j, i].blIsBulletExist = false;
                             }
                         }
-                        else if(bulletsList[btPlayerRobotNumber, j, i].btBulletTypeName == (byte)BulletsData.Data.ROCKET
-                            || bulletsList[btPlayerRobotNumber, j, i].btBulletTypeName == (byte)BulletsData.Data.ROCKET_TRACE)
+                        else if(bulletsList[btPlayerRobotNumber, j, i].btBulletTypeName == (byte)GunsTypeName.RocketLauncher
+                            || bulletsList[btPlayerRobotNumber, j, i].btBulletTypeName == (byte)GunsTypeName.BFG)
                         {
                             // Plain rockets and rocket traces use the same arena bounds as light
                             // bullets. Unlike light bullets, they detonate with area damage
@@ -52,7 +52,7 @@ namespace Legioner
                                 bulletsList[btPlayerRobotNumber, j, i].blIsBulletExist = false;
                             }
                         }
-                        else if(bulletsList[btPlayerRobotNumber, j, i].btBulletTypeName == (byte)BulletsData.Data.HOMING_MISSILE)
+                        else if(bulletsList[btPlayerRobotNumber, j, i].btBulletTypeName == (byte)GunsTypeName.MineLauncher)
                         {
                             // Homing missiles behave exactly like rockets at the walls. This
                             // branch is kept separate so the missile type can be tuned on its own.
@@ -90,7 +90,7 @@ namespace Legioner
                     {
                         if (bulletsList[i, j, k].blIsBulletExist)
                         {
-                            if (bulletsList[i, j, k].btBulletTypeName == (byte)BulletsData.Data.LIGHT_BULLET)
+                            if (bulletsList[i, j, k].btBulletTypeName == (byte)GunsTypeName.MachineGun)
                             {
                                 // Positions are centres, so the box is shifted back by half its
                                 // size. For example, X 100 with size 12 gives 94..106. The integer
@@ -126,8 +126,8 @@ namespace Legioner
                                     }
                                 }
                             }
-                            else if (bulletsList[i, j, k].btBulletTypeName == (byte)BulletsData.Data.ROCKET
-                                || bulletsList[i, j, k].btBulletTypeName == (byte)BulletsData.Data.HOMING_MISSILE)
+                            else if (bulletsList[i, j, k].btBulletTypeName == (byte)GunsTypeName.RocketLauncher
+                                || bulletsList[i, j, k].btBulletTypeName == (byte)GunsTypeName.MineLauncher)
                             {
                                 if (bulletsList[i, j, k].blIsBulletExist)
                                 {
@@ -181,7 +181,7 @@ namespace Legioner
                 {
                     for (byte k = 0; k < 20; k++)
                     {
-                        if (bulletsList[i, j, k].btBulletTypeName == (byte)BulletsData.Data.LIGHT_BULLET)
+                        if (bulletsList[i, j, k].btBulletTypeName == (byte)GunsTypeName.MachineGun)
                         {
                             if (bulletsList[i, j, k].blIsBulletExist)
                             {
@@ -213,8 +213,8 @@ namespace Legioner
                                 }
                             }
                         }
-                        else if (bulletsList[i, j, k].btBulletTypeName == (byte)BulletsData.Data.ROCKET
-                            || bulletsList[i, j, k].btBulletTypeName == (byte)BulletsData.Data.HOMING_MISSILE)
+                        else if (bulletsList[i, j, k].btBulletTypeName == (byte)GunsTypeName.RocketLauncher
+                            || bulletsList[i, j, k].btBulletTypeName == (byte)GunsTypeName.MineLauncher)
                         {
                             if (bulletsList[i, j, k].blIsBulletExist)
                             {
@@ -270,7 +270,7 @@ namespace Legioner
                     {
                         if (!playerBullets[i, j, k].blIsBulletExist)
                             continue;
-                        if (playerBullets[i, j, k].btBulletTypeName != (byte)BulletsData.Data.LIGHT_BULLET)
+                        if (playerBullets[i, j, k].btBulletTypeName != (byte)GunsTypeName.MachineGun)
                             continue;
                         // Light bullets use a fixed 12x12 box here, not the v2BulletSize argument
                         // used elsewhere.
@@ -288,8 +288,8 @@ namespace Legioner
                             {
                                 for (byte n = 0; n < 20; n++)
                                 {
-                                    if (enemiesBullets[l, m, n].btBulletTypeName != (byte)BulletsData.Data.ROCKET
-                                        && enemiesBullets[l, m, n].btBulletTypeName != (byte)BulletsData.Data.HOMING_MISSILE)
+                                    if (enemiesBullets[l, m, n].btBulletTypeName != (byte)GunsTypeName.RocketLauncher
+                                        && enemiesBullets[l, m, n].btBulletTypeName != (byte)GunsTypeName.MineLauncher)
                                         continue;
                                     // Rockets use a fixed 10x10 box around their centre.
                                     rocketMinX = (int)enemiesBullets[l, m, n].v2BulletPosition.X - 5;
@@ -332,7 +332,7 @@ namespace Legioner
                     {
                         if (!playerBullets[i, j, k].blIsBulletExist)
                             continue;
-                        if (playerBullets[i, j, k].btBulletTypeName != (byte)BulletsData.Data.LIGHT_BULLET)
+                        if (playerBullets[i, j, k].btBulletTypeName != (byte)GunsTypeName.MachineGun)
                             continue;
                         bulletMinX = (int)playerBullets[i, j, k].v2BulletPosition.X - 6;
                         bulletMaxX = bulletMinX + 12;
@@ -349,8 +349,8 @@ namespace Legioner
                             {
                                 for (byte n = 0; n < 20; n++)
                                 {
-                                    if (playerBullets[l, m, n].btBulletTypeName != (byte)BulletsData.Data.ROCKET
-                                        && playerBullets[l, m, n].btBulletTypeName != (byte)BulletsData.Data.HOMING_MISSILE)
+                                    if (playerBullets[l, m, n].btBulletTypeName != (byte)GunsTypeName.RocketLauncher
+                                        && playerBullets[l, m, n].btBulletTypeName != (byte)GunsTypeName.MineLauncher)
                                         continue;
                                     rocketMinX = (int)playerBullets[l, m, n].v2BulletPosition.X - 5;
                                     rocketMaxX = rocketMinX + 10;
@@ -399,8 +399,8 @@ namespace Legioner
                     {
                         if (!objectsList[btCurrentLevelPictueNumber, k].blIsExist)
                             continue;
-                        if (objectsList[btCurrentLevelPictueNumber, k].btObjectType == (byte)EnvironmentObjectDataManager.Layers.LARGE_SUPPORT
-                            || objectsList[btCurrentLevelPictueNumber, k].btObjectType == (byte)EnvironmentObjectDataManager.Layers.SMALL_SUPPORT)
+                        if (objectsList[btCurrentLevelPictueNumber, k].btObjectType == (byte)ObjectType.shop
+                            || objectsList[btCurrentLevelPictueNumber, k].btObjectType == (byte)ObjectType.lift)
                             continue;
                         // When btColT is 1 the object collides as a rectangle. Otherwise it
                         // collides as a circle, and only when shColR is non-zero.
@@ -522,7 +522,7 @@ namespace Legioner
             {
                 if (!lootList[i].blIsExist)
                     continue;
-                if (lootList[i].btType == (byte)Loot.LootTypes.PICKUP)
+                if (lootList[i].btType == (byte)LootType.hp)
                 {
                     // Pickups use a 24x24 box and ammo uses a 12x12 box, both centred on the loot
                     // position.
@@ -531,7 +531,7 @@ namespace Legioner
                     lootMinY = lootList[i].y - 12;
                     lootMaxY = lootMinY + 24;
                 }
-                if (lootList[i].btType == (byte)Loot.LootTypes.AMMO)
+                if (lootList[i].btType == (byte)LootType.up)
                 {
                     lootMinX = lootList[i].x - 6;
                     lootMaxX = lootMinX + 12;
@@ -544,18 +544,18 @@ namespace Legioner
                 {
                     btLootNumber = i;
                     btLootType = lootList[i].btType;
-                    Sound.fnSendCommandToSoundsType1((byte)Sound.Type1Sounds.PICKUP, 1);
+                    Sound.fnSendCommandToSoundsType1((byte)Sounds1Types.ItemTake, 1);
                     return true;
                 }
             }
             return false;
         }
         /// <summary>
-        /// Mines are not checked at all on MINETRACT levels.
+        /// Mines are not checked at all on duel levels, where the robots start on the survival map's mines.
         /// </summary>
         public void fnCollisionPlayersWithMines(PlayerRobot[] playerRobots, byte btPlayerRobotNumber)
         {
-            if (btLevelType == (byte)Levels.MINETRACT)
+            if (btLevelType == (byte)LevelType.Duel)
                 return;
             mines.fnCollisionPlayerWithMines(playerRobots, btPlayerRobotNumber);
         }
@@ -566,7 +566,7 @@ namespace Legioner
         /// </summary>
         void fnDamageObject(short shBulletsDamage, int intObjectNumber, int x, int y, int bx, int by, float fltRotation, PlayerRobot[] playerRobots, EnemiesList[] enemiesList, byte btPlayersCount, byte btPlayerNumber, byte btEnemiesCount, bool blIsPlayerShooting)
         {
-            if (objectsList[btCurrentLevelPictueNumber, intObjectNumber].btArmor == (byte)Library.Destroyable.UNARMORED)
+            if (objectsList[btCurrentLevelPictueNumber, intObjectNumber].btArmor == 0)
             {
                 objectsList[btCurrentLevelPictueNumber, intObjectNumber].shHP -= shBulletsDamage;
                 objectsList[btCurrentLevelPictueNumber, intObjectNumber].blIsObjectStriked = true;
@@ -602,12 +602,12 @@ namespace Legioner
                             // rather than a shot.
                             fnMassDamage(x + 25, y + 25, btRadius, shDamage, playerRobots, enemiesList, btPlayersCount, btPlayerNumber, btEnemiesCount, blIsPlayerShooting, true);
                         }
-                        Sound.fnSendCommandToSoundsType1((byte)Sound.Type1Sounds.EXPLOSION_SMALL, 1);
+                        Sound.fnSendCommandToSoundsType1((byte)Sounds1Types.ExplosionS, 1);
                     }
                     else
                     {
                         explosion.fnSetExplosion((short)(x + 25), (short)(y + 25), 100, true, 1);
-                        Sound.fnSendCommandToSoundsType1((byte)Sound.Type1Sounds.WOODEN_BARELL_EXPL, 1);
+                        Sound.fnSendCommandToSoundsType1((byte)Sounds1Types.ExplosionB, 1);
                     }
                     Random rand = new Random();
                     // Loot drops with a 1 in 5 chance, with type 0 or 1. The object index is cast

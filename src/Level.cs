@@ -11,7 +11,7 @@ namespace Legioner
     /// placed objects, loot, animations and waves. It also has loaders that fill these arrays from
     /// XML files.
     /// </summary>
-    public class Level
+    public partial class Level
     {
         Texture2D[] ObjLoot;
         Texture2D[] Object;

@@ -3,12 +3,7 @@ using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
 
-using Legioner.HUD;
-using Legioner.WarSounds;
-using Legioner.Description;
-using Legioner.GUI;
-using Legioner.PlayerControls;
-using Legioner.GamePads;
+using static Legioner.GamePads;
 
 using System.Xml.Serialization;
 
