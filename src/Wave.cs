@@ -520,8 +520,8 @@ namespace Legioner
         {
             for (byte q = 0; q < 10; q++)
             {
-                if (CurrentWave.btEnemiesGroup[q] > 0 &&
-                    CurrentWave.EnemiesList[CurrentWave.btEnemiesGroup[q] * q].blIsAdded == false)
+                // Released groups are zeroed below, so the first non-empty one is the next to go.
+                if (CurrentWave.btEnemiesGroup[q] > 0)
                 {
                     byte btEnemiesCount = CurrentWave.btEnemiesGroup[q];
                     CurrentWave.btEnemiesCount -= CurrentWave.btEnemiesGroup[q];
