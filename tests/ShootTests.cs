@@ -1,0 +1,96 @@
+using Microsoft.Xna.Framework;
+using Xunit;
+
+namespace Legioner.Tests
+{
+    [Collection("Game")]
+    public class ShootTests
+    {
+        // Player 0 in survival as the game builds it: Thunder (3 guns of gun 0) at (605, 320),
+        // turned toward the cursor, guns placed on the hull.
+        static Gun Armed(GunsInfo gun, out Player player, int x, int y)
+        {
+            new Sound();
+            player = new Player();
+            player.fnBuildPlayersList(0, 0, 10);
+            player.fnRotateRobotsBody(0, x, y);
+            Gun guns = new Gun();
+            guns.gunsInfo[0] = gun;
+            guns.fnBuildStartPlayerGunList(0, 0, 10);
+            guns.fnRotatePlayerRobotsGuns(player.playerRobots, 0, player.playerRobots[0].fltRotationBody, 0);
+            return guns;
+        }
+
+        static GunsInfo Cannon()
+        {
+            return new GunsInfo { fltBulletSpeed = 5, shReloadSpeed = 30, shLoss = 20 };
+        }
+
+        [Fact]
+        public void AReadyGunFiresABulletThatFliesTowardTheCursor()
+        {
+            Player player;
+            Gun guns = Armed(Cannon(), out player, 905, 250);
+            guns.fnPlayerRobotShoot(true, 0, 0, 905, 250);
+
+            Vector2[] start = new Vector2[3];
+            for (int slot = 0; slot < 3; slot++) start[slot] = guns.playerBulletsList[0, slot, 0].v2BulletPosition;
+            guns.fnPlayerRobotShootUpdate(0, 3, new EnemiesList[30], 0);
+            for (int slot = 0; slot < 3; slot++)
+            {
+                BulletsList bullet = guns.playerBulletsList[0, slot, 0];
+                Assert.True(bullet.blIsBulletExist);
+                Vector2 flown = Vector2.Normalize(bullet.v2BulletPosition - start[slot]);
+                Vector2 wanted = Vector2.Normalize(new Vector2(905, 250) - start[slot]);
+                Assert.True(Vector2.Distance(flown, wanted) < 0.001f);
+            }
+        }
+
+        [Fact]
+        public void AReloadingGunOrAMissingRobotFiresNothing()
+        {
+            Player player;
+            Gun guns = Armed(Cannon(), out player, 905, 320);
+            guns.fnPlayerRobotShoot(true, 0, 0, 905, 320);
+            guns.fnPlayerRobotShootUpdate(0, 3, new EnemiesList[30], 0);
+            guns.fnPlayerRobotShoot(true, 0, 0, 905, 320);
+            Assert.False(guns.playerBulletsList[0, 0, 1].blIsBulletExist);
+
+            guns.fnBuildStartPlayerGunList(1, 0, 10);
+            guns.fnPlayerRobotShoot(false, 1, 0, 905, 320);
+            Assert.False(guns.playerBulletsList[1, 0, 0].blIsBulletExist);
+        }
+
+        // A cannon shell hits an enemy at the cursor, and a laser beam hits it in the frame it is
+        // fired. A mortar round passes no enemy on its way and bursts at the cursor, next to one.
+        [Theory]
+        [InlineData((byte)0, (byte)0, (byte)0, 0, 100)]
+        [InlineData((byte)1, (byte)0, (byte)0, 0, 1)]
+        [InlineData((byte)3, (byte)65, (byte)30, 40, 100)]
+        public void APlayerShotThatReachesAnEnemyTakesHPOffIt(byte btTypeName, byte btFlags, byte btExplRadius, int intEnemyBelowCursor, int intFrames)
+        {
+            GunsInfo gun = Cannon();
+            gun.btTypeName = btTypeName;
+            gun.btFlags = btFlags;
+            gun.btExplRadius = btExplRadius;
+            Player player;
+            Gun guns = Armed(gun, out player, 905, 320);
+            Level level = new Level();
+            EnemiesList[] enemies = new EnemiesList[30];
+            enemies[0] = new EnemiesList { blIsExist = true, v2RobotPosition = new Vector2(905, 320 + intEnemyBelowCursor), v2RobotSize = new Vector2(40, 40), shHP = 100, shHPMax = 100 };
+            Vector2 size = new Vector2(5, 5);
+            int objectType = 0;
+
+            guns.fnPlayerRobotShoot(true, 0, 0, 905, 320);
+            for (int frame = 0; frame < intFrames && enemies[0].shHP == 100; frame++)
+            {
+                level.blfnCollisionBulletsWithObjects(guns.playerBulletsList, size, 0, 3, player.playerRobots, enemies, 1, 1, true, ref objectType);
+                level.blfnCollisionLazerWithPlayersEnemiesObjects(guns.playerBulletsList, size, 0, true, 3, player.playerRobots, 1, enemies, 1, true);
+                level.fnCollisionBulletsWithEnemies(guns.playerBulletsList, 4, size, enemies, 1, 1);
+                guns.fnPlayerRobotShootUpdate(0, 3, enemies, 1);
+                level.fnCollisionBulletsWithWalls(guns.playerBulletsList, 0, 3, player.playerRobots, enemies, 1, 1, true);
+            }
+            Assert.True(enemies[0].shHP < 100);
+        }
+    }
+}
