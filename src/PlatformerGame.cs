@@ -94,6 +94,8 @@ namespace Legioner
 			graphics.PreferredBackBufferHeight = BackBufferHeight;
 			graphics.IsFullScreen = true;
 			graphics.PreferMultiSampling = true;
+			// XNA's multisampling is 4x; MonoGame asks for 32 samples, which OpenGL drivers refuse.
+			graphics.PreparingDeviceSettings += (s, e) => e.GraphicsDeviceInformation.PresentationParameters.MultiSampleCount = 4;
 			graphics.ApplyChanges();
 
 			Content.RootDirectory = "Content";
