@@ -331,6 +331,9 @@ namespace Legioner
 							player.btPlayerRobotsCount = btMaxPlayer;
 							btHandledPlayer = 0;
 							panel.fnSetPanelsNumber(btMaxPlayer);
+							// Robots past the count, left from a game with more players, would
+							// otherwise still exist unseen and draw the enemies' fire.
+							for (byte i = btMaxPlayer; i < 4; i++) player.playerRobots[i].blIsExist = false;
 						}
 					}
 					// Hands over from the count dialog to the robot choice dialog in the same
@@ -451,6 +454,13 @@ namespace Legioner
 				if (scalar > 0.9f) player.fnRotateRobotsBody(n, (int)MouseData[n].X, (int)MouseData[n].Y);
                 if (gamePadData[n].Buttons.RightShoulder == ButtonState.Pressed)
                 {
+                    // A pinned cursor lies at most 20 pixels from the robot, nearer than its muzzles,
+                    // so the shots aim at a point 1000 pixels ahead of the body instead.
+                    if (PMouse.blIsCursorNearRobot[n])
+                    {
+                        MouseData[n].X = player.playerRobots[n].v2PlayerPosition.X + 1000 * (float)Math.Sin(player.playerRobots[n].fltRotationBody);
+                        MouseData[n].Y = player.playerRobots[n].v2PlayerPosition.Y - 1000 * (float)Math.Cos(player.playerRobots[n].fltRotationBody);
+                    }
                     guns.fnPlayerRobotShoot(player.playerRobots[n].blIsExist, n, player.playerRobots[n].btPlayerRobotType, (int)MouseData[n].X, (int)MouseData[n].Y);
 
                 }
