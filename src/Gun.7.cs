@@ -12,9 +12,10 @@ namespace Legioner
     public partial class Gun
     {
         /// <summary>
-        /// Fires every ready gun of one player robot toward the cursor (x, y), at most one volley
-        /// per gun per call, into that gun's 20 slots of playerBulletsList. A robot that does not
-        /// exist fires nothing. Each shot leaves the gun's muzzle and aims at the cursor; flak fires
+        /// Fires every ready gun of one player robot, at most one volley per gun per call, into that
+        /// gun's 20 slots of playerBulletsList. A robot that does not exist fires nothing. Each shot
+        /// leaves the gun's muzzle along the gun's rotation, which is the body's, turned toward the
+        /// cursor (x, y), as fnEnemiesRobotShoot fires along an enemy gun's rotation; flak fires
         /// three rounds, a mortar round also keeps the cursor as its target in
         /// v2BulletPositionEnd, and lasers, Tesla and Leech leave a beam for the level to trace.
         /// </summary>
@@ -95,7 +96,8 @@ namespace Legioner
                                 Vector2 v2Muzzle = playerGunsList[btPlayerRobot, btGun].v2GunPosition;
                                 v2Muzzle.X += fltBulletsRadiuses[gunInfo.btBulletsRadiusesNumbeer] * (float)Math.Cos(fltRotation + fltBulletsAngeles[gunInfo.btBulletsAngelesNumbeer]);
                                 v2Muzzle.Y += fltBulletsRadiuses[gunInfo.btBulletsRadiusesNumbeer] * (float)Math.Sin(fltRotation + fltBulletsAngeles[gunInfo.btBulletsAngelesNumbeer]);
-                                float fltAngle = (float)Math.Atan2(y - v2Muzzle.Y, x - v2Muzzle.X);
+                                // A gun at rotation θ fires along (sin θ, -cos θ), as the enemy guns do.
+                                float fltAngle = fltRotation - 1.57079633f;
 
                                 for (int k = 0; k < btBulletsCount; k++)
                                 {

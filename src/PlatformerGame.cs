@@ -454,13 +454,6 @@ namespace Legioner
 				if (scalar > 0.9f) player.fnRotateRobotsBody(n, (int)MouseData[n].X, (int)MouseData[n].Y);
                 if (gamePadData[n].Buttons.RightShoulder == ButtonState.Pressed)
                 {
-                    // A pinned cursor lies at most 20 pixels from the robot, nearer than its muzzles,
-                    // so the shots aim at a point 1000 pixels ahead of the body instead.
-                    if (PMouse.blIsCursorNearRobot[n])
-                    {
-                        MouseData[n].X = player.playerRobots[n].v2PlayerPosition.X + 1000 * (float)Math.Sin(player.playerRobots[n].fltRotationBody);
-                        MouseData[n].Y = player.playerRobots[n].v2PlayerPosition.Y - 1000 * (float)Math.Cos(player.playerRobots[n].fltRotationBody);
-                    }
                     guns.fnPlayerRobotShoot(player.playerRobots[n].blIsExist, n, player.playerRobots[n].btPlayerRobotType, (int)MouseData[n].X, (int)MouseData[n].Y);
 
                 }

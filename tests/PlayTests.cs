@@ -233,8 +233,8 @@ namespace Legioner.Tests
 			});
 		}
 
-		// The pinned cursor sits 20 pixels out, nearer than the muzzles: aimed at it, two of Thunder's
-		// three guns fired sideways.
+		// The pinned cursor sits 20 pixels out, nearer than the muzzles: aimed from the muzzles at it,
+		// two of Thunder's three guns would fire sideways.
 		[Fact]
 		public void EveryGunFiresWhereTheRobotFaces()
 		{

@@ -41,7 +41,7 @@ namespace Legioner.Tests
                 BulletsList bullet = guns.playerBulletsList[0, slot, 0];
                 Assert.True(bullet.blIsBulletExist);
                 Vector2 flown = Vector2.Normalize(bullet.v2BulletPosition - start[slot]);
-                Vector2 wanted = Vector2.Normalize(new Vector2(905, 250) - start[slot]);
+                Vector2 wanted = Vector2.Normalize(new Vector2(905, 250) - player.playerRobots[0].v2PlayerPosition);
                 Assert.True(Vector2.Distance(flown, wanted) < 0.001f);
             }
         }
