@@ -349,11 +349,9 @@ namespace Legioner.Tests
 					Start(false);
 					Wave wave = F<Level>("level").wawes;
 					bool blIsFought = false;
-					// Six enemies out-gun one robot (it falls near frame 500 even dodging), so its HP is
-					// kept full while it kills the wave with its own shots next to the market.
+					// The robot kills the wave with its own shots next to the market.
 					Until(() =>
 					{
-						player.playerRobots[0].intHp = player.playerRobots[0].intHpMax;
 						WalkTo(new Vector2(590, 150));
 						bool blIsEnemy = Fight();
 						blIsFought |= blIsEnemy;
