@@ -517,9 +517,9 @@ namespace Legioner
             if (ButtonType == 0)
             {
                 // The batch is restarted so that this button is drawn with translationMatrix
-                // applied and in BackToFront order, whatever settings the caller began with.
+                // applied and in draw order, whatever settings the caller began with.
                 spriteBatch.End();
-                spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
 
                 // Type 0 shows its disabled state with a separate texture rather than GreyEffect.
                 if (IsDisable == false)
@@ -532,7 +532,7 @@ namespace Legioner
             if (ButtonType == 1)
             {
                 spriteBatch.End();
-                spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                 spriteBatch.Draw(ButtonASmall, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
             }
 
@@ -540,7 +540,7 @@ namespace Legioner
             if (ButtonType == 2)
             {
                 spriteBatch.End();
-                spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                 spriteBatch.Draw(ButtonY, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
             }
 
@@ -548,7 +548,7 @@ namespace Legioner
             if (ButtonType == 3)
             {
                 spriteBatch.End();
-                spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                 spriteBatch.Draw(ButtonYSmall, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
             }
 
@@ -563,7 +563,7 @@ namespace Legioner
                     if (this.Blur == 0 && this.Alpha == 255)
                     {
                         spriteBatch.End();
-                        spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                        spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
 
                         spriteBatch.Draw(ButtonGame, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
                     }
@@ -572,7 +572,7 @@ namespace Legioner
                         spriteBatch.End();
                         // The fade is drawn with additive blending for types 4, 5 and 34. The
                         // colour's alpha comes from |Alpha|, so it ranges from 0 to 255.
-                        spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                        spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                         spriteBatch.Draw(ButtonGame, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
                     }
                     else if (this.Blur != 0)
@@ -582,7 +582,7 @@ namespace Legioner
                         BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                         spriteBatch.End();
-                        spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                        spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                         // The pass is applied after Begin so that it takes effect inside this
                         // short batch. The batch is then ended and reopened with default settings,
                         // so the effect does not carry over to later draws.
@@ -596,7 +596,7 @@ namespace Legioner
                 else
                 {
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     spriteBatch.Draw(ButtonGameActive, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
                 }
             }
@@ -609,14 +609,14 @@ namespace Legioner
                     if (this.Blur == 0 && this.Alpha == 255)
                     {
                         spriteBatch.End();
-                        spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                        spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
 
                         spriteBatch.Draw(ButtonOptions, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
                     }
                     else if (this.Alpha != 255)
                     {
                         spriteBatch.End();
-                        spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                        spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                         spriteBatch.Draw(ButtonOptions, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
                     }
                     else if (this.Blur != 0)
@@ -624,7 +624,7 @@ namespace Legioner
                         BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                         spriteBatch.End();
-                        spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                        spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                         BlurEffect.CurrentTechnique.Passes[0].Apply();
 
                         spriteBatch.Draw(ButtonOptions, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -635,7 +635,7 @@ namespace Legioner
                 else
                 {
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     spriteBatch.Draw(ButtonOptionsActive, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
                 }
             }
@@ -648,14 +648,14 @@ namespace Legioner
                     if (this.Blur == 0 && this.Alpha == 255)
                     {
                         spriteBatch.End();
-                        spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                        spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
 
                         spriteBatch.Draw(ButtonAuthors, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
                     }
                     else if (this.Alpha != 255)
                     {
                         spriteBatch.End();
-                        spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                        spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                         spriteBatch.Draw(ButtonAuthors, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
                     }
                     else if (this.Blur != 0)
@@ -663,7 +663,7 @@ namespace Legioner
                         BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                         spriteBatch.End();
-                        spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                        spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                         BlurEffect.CurrentTechnique.Passes[0].Apply();
 
                         spriteBatch.Draw(ButtonAuthors, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -674,7 +674,7 @@ namespace Legioner
                 else
                 {
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     spriteBatch.Draw(ButtonAuthorsActive, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
                 }
             }
@@ -693,14 +693,14 @@ namespace Legioner
                         if (this.Blur == 0 && this.Alpha == 255)
                         {
                             spriteBatch.End();
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
 
                             spriteBatch.Draw(ButtonBuyGame, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
                         }
                         else if (this.Alpha != 255)
                         {
                             spriteBatch.End();
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             spriteBatch.Draw(ButtonBuyGame, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                         }
@@ -708,7 +708,7 @@ namespace Legioner
                     else
                     {
                         spriteBatch.End();
-                        spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                        spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                         spriteBatch.Draw(ButtonBuyGameActive, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
                     }
                 }
@@ -733,7 +733,7 @@ namespace Legioner
                             BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                             spriteBatch.End();
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             BlurEffect.CurrentTechnique.Passes[0].Apply();
 
                             spriteBatch.Draw(ButtonSoundOn, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -758,7 +758,7 @@ namespace Legioner
                             BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                             spriteBatch.End();
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             BlurEffect.CurrentTechnique.Passes[0].Apply();
 
                             spriteBatch.Draw(ButtonSoundOff, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -787,7 +787,7 @@ namespace Legioner
                     BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     BlurEffect.CurrentTechnique.Passes[0].Apply();
 
                     spriteBatch.Draw(Campaign1, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -810,7 +810,7 @@ namespace Legioner
                     BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     BlurEffect.CurrentTechnique.Passes[0].Apply();
 
                     spriteBatch.Draw(Campaign2, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -833,7 +833,7 @@ namespace Legioner
                     BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     BlurEffect.CurrentTechnique.Passes[0].Apply();
 
                     spriteBatch.Draw(Campaign3, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -856,7 +856,7 @@ namespace Legioner
                     BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     BlurEffect.CurrentTechnique.Passes[0].Apply();
 
                     spriteBatch.Draw(MechBay, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -871,7 +871,7 @@ namespace Legioner
                 if ((this.Blur == 0 && this.Alpha == 255) || IsActive == true)
                 {
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     spriteBatch.Draw(Survival, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
 
                     // The caption position is fixed relative to the icon: x + 7, y + 170, at scale
@@ -882,7 +882,7 @@ namespace Legioner
                 else if (this.Alpha != 255)
                 {
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     spriteBatch.Draw(Survival, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                     spriteBatch.DrawString(fontArial, "Survival", new Vector2(Position.X + 7, Position.Y + 170), Color.White, 0, Vector2.Zero, 0.95f, SpriteEffects.None, 0f);
@@ -893,7 +893,7 @@ namespace Legioner
                     BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     BlurEffect.CurrentTechnique.Passes[0].Apply();
 
                     spriteBatch.Draw(Survival, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -910,7 +910,7 @@ namespace Legioner
                 if ((this.Blur == 0 && this.Alpha == 255) || IsActive == true)
                 {
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     spriteBatch.Draw(Duel, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
 
                     // "Duel" is shorter than "Survival", so its x offset is 17 instead of 7. This
@@ -921,7 +921,7 @@ namespace Legioner
                 else if (this.Alpha != 255)
                 {
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     spriteBatch.Draw(Duel, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), new Color(255, 255, 255, (int)(byte)Math.Abs(Alpha)));
 
                     spriteBatch.DrawString(fontArial, "Duel", new Vector2(Position.X + 17, Position.Y + 170), Color.White, 0, Vector2.Zero, 0.95f, SpriteEffects.None, 0f);
@@ -932,7 +932,7 @@ namespace Legioner
                     BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     BlurEffect.CurrentTechnique.Passes[0].Apply();
                     spriteBatch.Draw(Duel, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
 
@@ -957,7 +957,7 @@ namespace Legioner
                     BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     BlurEffect.CurrentTechnique.Passes[0].Apply();
 
                     spriteBatch.Draw(Mission1, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -980,7 +980,7 @@ namespace Legioner
                     BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     BlurEffect.CurrentTechnique.Passes[0].Apply();
 
                     spriteBatch.Draw(Mission2, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -1003,7 +1003,7 @@ namespace Legioner
                     BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     BlurEffect.CurrentTechnique.Passes[0].Apply();
 
                     spriteBatch.Draw(Mission3, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -1026,7 +1026,7 @@ namespace Legioner
                     BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     BlurEffect.CurrentTechnique.Passes[0].Apply();
 
                     spriteBatch.Draw(Mission4, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -1049,7 +1049,7 @@ namespace Legioner
                     BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     BlurEffect.CurrentTechnique.Passes[0].Apply();
 
                     spriteBatch.Draw(Mission5, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -1072,7 +1072,7 @@ namespace Legioner
                     BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     BlurEffect.CurrentTechnique.Passes[0].Apply();
 
                     spriteBatch.Draw(Mission6, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -1095,7 +1095,7 @@ namespace Legioner
                     BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     BlurEffect.CurrentTechnique.Passes[0].Apply();
 
                     spriteBatch.Draw(Intro, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -1118,7 +1118,7 @@ namespace Legioner
                     BlurEffect.Parameters["xBlur"].SetValue(0.01f);
 
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     BlurEffect.CurrentTechnique.Passes[0].Apply();
 
                     spriteBatch.Draw(Outro, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -1170,7 +1170,7 @@ namespace Legioner
                         // The disabled caption is drawn at x + 35 instead of x + 38, so it moves
                         // slightly between the enabled and disabled states.
                         spriteBatch.End();
-                        spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                        spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                         // GreyEffect is applied for this short batch only. The batch is ended
                         // straight after and reopened with defaults, so the greying does not
                         // spread to later draws.
@@ -1227,21 +1227,21 @@ namespace Legioner
                     if (IsActive == false)
                     {
                         spriteBatch.End();
-                        spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                        spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                         spriteBatch.Draw(ButtonPrevios, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
                     }
 
                     else if (IsActive == true)
                     {
                         spriteBatch.End();
-                        spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                        spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                         spriteBatch.Draw(ButtonPreviosActive, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
                     }
                 }
                 else
                 {
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     GreyEffect.CurrentTechnique.Passes[0].Apply();
 
                     spriteBatch.Draw(ButtonPrevios, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
@@ -1260,20 +1260,20 @@ namespace Legioner
                     if (IsActive == false)
                     {
                         spriteBatch.End();
-                        spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                        spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                         spriteBatch.Draw(ButtonNext, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
                     }
                     else if (IsActive == true)
                     {
                         spriteBatch.End();
-                        spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                        spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                         spriteBatch.Draw(ButtonNextActive, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);
                     }
                 }
                 else
                 {
                     spriteBatch.End();
-                    spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                    spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                     GreyEffect.CurrentTechnique.Passes[0].Apply();
 
                     spriteBatch.Draw(ButtonNext, new Rectangle((int)Position.X, (int)Position.Y, (int)Size.X, (int)Size.Y), Color.White);

@@ -60,7 +60,7 @@ namespace Legioner
                             spriteBatch.End();
                             // Every sprite below uses layer depth 0. The draw order written here
                             // (shadow, legs, body) is what stacks the parts.
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone,null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone,null, translationMatrix);
                             //Рисуем тень
                             spriteBatch.Draw(ShadowsTextures[enemiesScins[enemiesInfo[enemiesList[btEnemySearch].btType].btScin].btShadowNumber],
                             new Vector2(enemiesList[btEnemySearch].v2RobotPosition.X, enemiesList[btEnemySearch].v2RobotPosition.Y), null, Color.White, 0,
@@ -111,7 +111,7 @@ namespace Legioner
                             // Additive blending adds the white sprite onto what is already on
                             // screen, so the enemy reads as a bright silhouette. For example, a
                             // pixel with alpha 128 adds roughly half of full white.
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             //Рисуем тень
                             spriteBatch.Draw(shadowRobotWhiteTexture,
                                 new Vector2(enemiesList[btEnemySearch].v2RobotPosition.X, enemiesList[btEnemySearch].v2RobotPosition.Y), null, Color.White, 0,
@@ -204,7 +204,7 @@ namespace Legioner
                             spriteBatch.End();
                             // The batch stays open afterwards for the next enemy or for the
                             // caller.
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             //Рисуем стреловидного врага
                             spriteBatch.Draw(FlyerTextures[enemiesList[btEnemySearch].btSpriteNumber / 8],
                             new Vector2(enemiesList[btEnemySearch].v2RobotPosition.X, enemiesList[btEnemySearch].v2RobotPosition.Y), null, enemyHue, enemiesList[btEnemySearch].fltBodyRotation,
@@ -237,7 +237,7 @@ namespace Legioner
                             // The normal batch is closed so the flash can use additive blending.
                             spriteBatch.End();
                             // Additive blending brightens the screen under the flyer's shape.
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             //Рисуем стреловидного врага
                             spriteBatch.Draw(flyerTextureWhite,
                             new Vector2(enemiesList[btEnemySearch].v2RobotPosition.X, enemiesList[btEnemySearch].v2RobotPosition.Y), null, Color.White, enemiesList[btEnemySearch].fltBodyRotation,
@@ -263,7 +263,7 @@ namespace Legioner
                             spriteBatch.End();
                             // The world-space batch is started the same way as for the other
                             // kinds.
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             //тень вражеской турели
                             spriteBatch.Draw(TurretsShadowTexture,
                             new Vector2(enemiesList[btEnemySearch].v2RobotPosition.X, enemiesList[btEnemySearch].v2RobotPosition.Y), null, Color.White, 0,
@@ -307,7 +307,7 @@ namespace Legioner
                             // The normal batch is closed so the flash can use additive blending.
                             spriteBatch.End();
                             // Additive blending brightens the screen under the turret's shape.
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             //тень вражеской турели
                             spriteBatch.Draw(turretShadowWhiteTexture,
                             new Vector2(enemiesList[btEnemySearch].v2RobotPosition.X, enemiesList[btEnemySearch].v2RobotPosition.Y), null, Color.White, 0,
@@ -393,7 +393,7 @@ namespace Legioner
                             spriteBatch.End();
                             // The batch stays open afterwards for the next enemy or for the
                             // caller.
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             //Рисуем вражеского дрона
                             spriteBatch.Draw(DronTextures[enemiesList[btEnemySearch].btSpriteNumber/8],
                             new Vector2(enemiesList[btEnemySearch].v2RobotPosition.X, enemiesList[btEnemySearch].v2RobotPosition.Y), null, enemyHue, enemiesList[btEnemySearch].fltBodyRotation,
@@ -426,7 +426,7 @@ namespace Legioner
                             // The normal batch is closed so the flash can use additive blending.
                             spriteBatch.End();
                             // Additive blending brightens the screen under the drone's shape.
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             //Рисуем вражеского дрона
                             spriteBatch.Draw(dronTextureWhite,
                             new Vector2(enemiesList[btEnemySearch].v2RobotPosition.X, enemiesList[btEnemySearch].v2RobotPosition.Y), null, Color.White, enemiesList[btEnemySearch].fltBodyRotation,
@@ -456,7 +456,7 @@ namespace Legioner
                             spriteBatch.End();
                             // The batch stays open afterwards for the next enemy or for the
                             // caller.
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             //Рисуем stazis врага
                             spriteBatch.Draw(MentorTextures[enemiesList[btEnemySearch].btSpriteNumber / 8],
                             new Vector2(enemiesList[btEnemySearch].v2RobotPosition.X, enemiesList[btEnemySearch].v2RobotPosition.Y), null, enemyHue, enemiesList[btEnemySearch].fltBodyRotation,
@@ -489,7 +489,7 @@ namespace Legioner
                             // The normal batch is closed so the flash can use additive blending.
                             spriteBatch.End();
                             // Additive blending brightens the screen under this enemy's shape.
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             //Рисуем stazis врага
                             spriteBatch.Draw(mentorTextureWhite,
                             new Vector2(enemiesList[btEnemySearch].v2RobotPosition.X, enemiesList[btEnemySearch].v2RobotPosition.Y), null, Color.White, enemiesList[btEnemySearch].fltBodyRotation,
@@ -522,7 +522,7 @@ namespace Legioner
                             spriteBatch.End();
                             // The batch stays open afterwards for the next enemy or for the
                             // caller.
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             //Рисуем тень
                             spriteBatch.Draw(ShadowsTextures[enemiesScins[enemiesInfo[enemiesList[btEnemySearch].btType].btScin].btShadowNumber],
                             new Vector2(enemiesList[btEnemySearch].v2RobotPosition.X, enemiesList[btEnemySearch].v2RobotPosition.Y), null, Color.White, 0,
@@ -563,7 +563,7 @@ namespace Legioner
                             // The normal batch is closed so the flash can use additive blending.
                             spriteBatch.End();
                             // Additive blending brightens the screen under this enemy's shape.
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             //Рисуем тень
                             spriteBatch.Draw(shadowRobotWhiteTexture,
                                 new Vector2(enemiesList[btEnemySearch].v2RobotPosition.X, enemiesList[btEnemySearch].v2RobotPosition.Y), null, Color.White, 0,
@@ -647,7 +647,7 @@ namespace Legioner
                             spriteBatch.End();
                             // The batch stays open afterwards for the next enemy or for the
                             // caller.
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             //Рисуем тень
                             spriteBatch.Draw(ShadowsTextures[enemiesScins[enemiesInfo[enemiesList[btEnemySearch].btType].btScin].btShadowNumber],
                             new Vector2(enemiesList[btEnemySearch].v2RobotPosition.X, enemiesList[btEnemySearch].v2RobotPosition.Y), null, Color.White, 0,
@@ -687,7 +687,7 @@ namespace Legioner
                             // The normal batch is closed so the flash can use additive blending.
                             spriteBatch.End();
                             // Additive blending brightens the screen under this enemy's shape.
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             //Рисуем тень
                             spriteBatch.Draw(shadowRobotWhiteTexture,
                                 new Vector2(enemiesList[btEnemySearch].v2RobotPosition.X, enemiesList[btEnemySearch].v2RobotPosition.Y), null, Color.White, 0,
@@ -769,7 +769,7 @@ namespace Legioner
                             spriteBatch.End();
                             // The batch stays open afterwards for the next enemy or for the
                             // caller.
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             //Рисуем тень
                             spriteBatch.Draw(ShadowsTextures[enemiesScins[enemiesInfo[enemiesList[btEnemySearch].btType].btScin].btShadowNumber],
                             new Vector2(enemiesList[btEnemySearch].v2RobotPosition.X, enemiesList[btEnemySearch].v2RobotPosition.Y), null, Color.White, 0,
@@ -810,7 +810,7 @@ namespace Legioner
                             // The normal batch is closed so the flash can use additive blending.
                             spriteBatch.End();
                             // Additive blending brightens the screen under this enemy's shape.
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                             //Рисуем тень
                             spriteBatch.Draw(shadowRobotWhiteTexture,
                                 new Vector2(enemiesList[btEnemySearch].v2RobotPosition.X, enemiesList[btEnemySearch].v2RobotPosition.Y), null, Color.White, 0,

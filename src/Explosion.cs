@@ -395,7 +395,7 @@ namespace Legioner
         public void fnDrawExplosions(SpriteBatch spriteBatch, Matrix translationMatrix)
         {
             spriteBatch.End();
-            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
             for (byte i = 0; i < 30; i++)
             {
                 if (explosionList[i].IsExist == true)
@@ -446,7 +446,7 @@ namespace Legioner
         public void fnDrawDirts(SpriteBatch spriteBatch, Matrix translationMatrix)
         {
             spriteBatch.End();
-            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
             for (short i = 0; i < 150; i++)
             {
                 if (dirtList[i].IsExist == true)
@@ -463,7 +463,7 @@ namespace Legioner
         public void fnDrawScraps(SpriteBatch spriteBatch, Matrix translationMatrix)
         {
             spriteBatch.End();
-            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
             for (short i = 0; i < 300; i++)
             {
                 for(byte j = 0; j< 3; j ++)
@@ -481,7 +481,7 @@ namespace Legioner
         {
             spriteBatch.End();
             // Additive blending makes hit flashes brighten whatever lies underneath them.
-            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
             for (byte i = 0; i < 30; i++)
             {
                 if (impactList[i].IsExist == true)
@@ -502,7 +502,7 @@ namespace Legioner
         public void fnDrawLazerImpacts(SpriteBatch spriteBatch, Matrix translationMatrix)
         {
             spriteBatch.End();
-            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
             for (byte i = 0; i < 30; i++)
             {
                 if (impactLazerList[i].IsExist == true)

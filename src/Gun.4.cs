@@ -513,10 +513,10 @@ namespace Legioner
         {
 
             // The caller's batch is ended and a new one begun with translationMatrix and
-            // back-to-front sorting. The caller must have called Begin first, and it must call End
+            // sprites in draw order. The caller must have called Begin first, and it must call End
             // after this method, because the batch is left open.
             spriteBatch.End();
-            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
 
             // The batch is restarted even when the robot does not exist. Only the drawing is
             // skipped.

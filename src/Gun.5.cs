@@ -24,7 +24,7 @@ namespace Legioner
             // otherwise. The batch is reopened here with the camera matrix so that bullets are
             // drawn in world coordinates.
             spriteBatch.End();
-            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null,
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null,
                                                                         translationMatrix);
 
             // Each robot gun owns 20 bullet slots. btGunsCount must not exceed the second
@@ -99,7 +99,7 @@ namespace Legioner
                             spriteBatch.End();
                             // The batch is switched to additive blending for this one beam only,
                             // so that it glows, and is closed again straight after the draw.
-                            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None,
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, null, DepthStencilState.None,
                                                                         RasterizerState.CullNone, null, translationMatrix);
                             // The beam is 5 pixels wide and btlength pixels long, anchored at the
                             // End point with its origin at the top-left corner. It is rotated by
@@ -161,7 +161,7 @@ namespace Legioner
             // This is the same batch switch as for the player's bullets: it needs an open batch
             // and leaves one open.
             spriteBatch.End();
-            spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null,
+            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null,
                                                                         translationMatrix);
             for (byte i = 0; i < btEnemiesRobotCount; i++)
             {
@@ -218,7 +218,7 @@ namespace Legioner
                                 spriteBatch.End();
                                 // Each enemy beam gets its own additive batch, so the glow does
                                 // not spread to the sprite bullets.
-                                spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.Additive, null, DepthStencilState.None,
+                                spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.Additive, null, DepthStencilState.None,
                                                                             RasterizerState.CullNone, null, translationMatrix);
 
                                 spriteBatch.Draw(lazerTexture, new Rectangle((int)enemiesBulletsList[i, j, z].v2BulletPositionEnd.X,

@@ -551,14 +551,14 @@ namespace Legioner
 			if (this.blIsMainMenu)
 			{
 				spriteBatch.End();
-				spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+				spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                 spriteBatch.Draw(this.MainMenuTexture, new Rectangle(0, 0, 1280, 720), Color.White);
 				this.PlayButton.Draw(spriteBatch, translationMatrix);
 				this.OptionsButton.Draw(spriteBatch, translationMatrix);
 				this.AuthorsButton.Draw(spriteBatch, translationMatrix);
 				this.BuyGameButton.Draw(spriteBatch, translationMatrix);
 				spriteBatch.End();
-				spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+				spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
 				if (this.btTabIndex == 1)
 				{
 					spriteBatch.Draw(this.Line, new Rectangle((int)this.PlayButton.Position.X - 5, (int)this.PlayButton.Position.Y - 5, (int)this.PlayButton.Size.X + 5, 3), Color.White);
@@ -583,14 +583,14 @@ namespace Legioner
 			if (this.blIsGlobalMap)
 			{
 				spriteBatch.End();
-				spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+				spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
 				spriteBatch.Draw(this.GlobalMapTexture, new Rectangle(0, 0, 1280, 720), Color.White);
 				spriteBatch.Draw(this.GlobalmapBar, new Rectangle(1034, 612, 183, 97), Color.Gray);
 				this.SurvivalButton.Draw(spriteBatch, translationMatrix);
 				this.DuelButton.Draw(spriteBatch, translationMatrix);
 				this.BackButton.Draw(spriteBatch, Color.Red);
 				spriteBatch.End();
-				spriteBatch.Begin(SpriteSortMode.BackToFront, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
+				spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
 				if (this.btTabIndex == 1)
 				{
 					// Map highlights sit 9 pixels out from the button instead of 5.

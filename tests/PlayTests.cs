@@ -163,6 +163,32 @@ namespace Legioner.Tests
 			});
 		}
 
+		// The notice's window, drawn first, must stay under its text: MainMenu's dialog sits at 330,235 and
+		// writes "only in full version" in white at X+55,Y+55, scale 0.75, on a window of another colour.
+		[Fact]
+		public void InTheTrialDuelShowsTheFullVersionNoticeAndAClosesIt()
+		{
+			Play(() =>
+			{
+				MainMenu menu = F<MainMenu>("mainMenu");
+				EndMissionDialog dialog = (EndMissionDialog)typeof(MainMenu).GetField("dialog", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menu);
+				Flick(-1, 3); Flick(1);
+				Press(Buttons.A);
+				Flick(-1);
+				Press(Buttons.A);
+				Assert.True(dialog.IsVisible, "the notice opens");
+				Frames(2);
+				Color[] acl = new Color[1280 * 720];
+				game.GraphicsDevice.GetBackBufferData(acl);
+				int intWhite = 0;
+				for (int y = 290; y < 320; y++) for (int x = 385; x < 600; x++) if (acl[y * 1280 + x] == Color.White) intWhite++;
+				Assert.True(intWhite > 50, "the notice's text is on screen, " + intWhite + " white pixels");
+				Press(Buttons.A);
+				Assert.False(dialog.IsVisible, "A closes the notice");
+				Assert.True(menu.blIsGlobalMap && Is("blIsMainMenu"), "the map stays");
+			});
+		}
+
 		[Fact]
 		public void OptionsOpensTheSettingsAndBClosesThem()
 		{
