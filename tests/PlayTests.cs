@@ -365,6 +365,33 @@ namespace Legioner.Tests
 		}
 
 		[Fact]
+		public void InTheTrialLevelTwoAfterAClearedWaveEndsTheGame()
+		{
+			Play(() =>
+			{
+				Start(false);
+				Wave wave = F<Level>("level").wawes;
+				bool blIsFought = false;
+				Until(() =>
+				{
+					WalkTo(new Vector2(590, 150));
+					bool blIsEnemy = Fight();
+					blIsFought |= blIsEnemy;
+					return blIsFought && !blIsEnemy && wave.CurrentWave.btEnemiesCount == 0;
+				}, 3000, "the robot clears the wave");
+				Frames(1);
+				Assert.Equal(2, player.playerRobots[0].btLevel);
+				Assert.True(Is("IsEndTrialGame"), "the trial ends");
+				// The next wave would come 3 s (150 frames) after the last; the market is full version only.
+				for (int i = 0; i < 300; i++) { WalkTo(new Vector2(590, 60)); Frames(1); }
+				int intObjectType = 0;
+				Assert.True(F<Level>("level").blfnCollisionRobotWithObjects(player.playerRobots[0].v2PlayerPosition, player.playerRobots[0].v2PlayerSize, ref intObjectType) && intObjectType == 4, "the robot stands on the market");
+				Assert.False(Is("blIsShopRunning"), "the market stays shut");
+				Assert.Equal(0, enemies.btEnemyCount);
+			});
+		}
+
+		[Fact]
 		public void OutsideTheTrialTheMarketOpensOnceTheWaveIsDead()
 		{
 			Play(() =>
