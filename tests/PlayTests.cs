@@ -4,6 +4,7 @@ using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Threading;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.GamerServices;
 using Microsoft.Xna.Framework.Input;
 using Xunit;
@@ -197,6 +198,28 @@ namespace Legioner.Tests
 				Flick(-1, 3);
 				Press(Buttons.A);
 				Assert.True(Is("blIsSettingsDialogRunning"));
+				SettingsDialog settings = F<SettingsDialog>("settingsDialog");
+				FieldInfo fiInputInfo = typeof(SettingsDialog).GetField("blIsInputInfoMode", BindingFlags.NonPublic | BindingFlags.Instance);
+				SoundEffectInstance music = ((SoundEffectInstance[])typeof(Sound).GetField("soundEffectInstance", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(F<Sound>("sound")))[0];
+				Action down = () => { pads.SetStick(PlayerIndex.One, false, new Vector2(0, -1)); Frames(2); pads.SetStick(PlayerIndex.One, false, Vector2.Zero); Frames(2); };
+				Press(Buttons.A);
+				Assert.True((bool)fiInputInfo.GetValue(settings), "input info shows the pad picture");
+				Press(Buttons.B);
+				Assert.False((bool)fiInputInfo.GetValue(settings), "B leaves the pad picture");
+				Assert.True(Is("blIsSettingsDialogRunning"));
+				down();
+				Press(Buttons.A);
+				Assert.False(Sound.blIsSoundsOn, "sound off");
+				Press(Buttons.A);
+				Assert.True(Sound.blIsSoundsOn, "sound on");
+				down();
+				Assert.Equal(SoundState.Playing, music.State);
+				Press(Buttons.A);
+				Assert.False(Sound.blIsMusicOn, "music off");
+				Assert.Equal(SoundState.Stopped, music.State);
+				Press(Buttons.A);
+				Assert.True(Sound.blIsMusicOn, "music on");
+				Assert.Equal(SoundState.Playing, music.State);
 				Press(Buttons.B);
 				Assert.False(Is("blIsSettingsDialogRunning"));
 			});
@@ -329,6 +352,33 @@ namespace Legioner.Tests
 					Assert.Equal(2, player.btPlayerRobotsCount);
 					Assert.True(player.playerRobots[0].blIsExist && player.playerRobots[1].blIsExist);
 					Frames(30);
+				}
+				finally { Guide.SimulateTrialMode = true; }
+			});
+		}
+
+		[Fact]
+		public void TheDuelEndsWhenOneRobotStandsAndAReturnsToTheMenu()
+		{
+			Play(() =>
+			{
+				Guide.SimulateTrialMode = false;
+				try
+				{
+					Start(true);
+					Until(() =>
+					{
+						Vector2 v2Aim = Vector2.Normalize(player.playerRobots[1].v2PlayerPosition - player.playerRobots[0].v2PlayerPosition);
+						pads.SetStick(PlayerIndex.One, true, new Vector2(v2Aim.X, -v2Aim.Y));
+						pads.SetButton(PlayerIndex.One, Buttons.RightShoulder, true);
+						return !player.playerRobots[1].blIsExist;
+					}, 3000, "robot 2 dies");
+					pads.SetButton(PlayerIndex.One, Buttons.RightShoulder, false);
+					Frames(2);
+					Assert.Equal(0, player.shLastPlayerNumber());
+					Assert.True(Is("blIsEndMissionRunning") && F<EndMissionDialog>("endMissionDialog").IsVisible, "the end-of-mission dialog opens");
+					Press(Buttons.A);
+					Assert.True(Is("blIsMainMenu") && !Is("blIsEndMissionRunning"), "A returns to the menu");
 				}
 				finally { Guide.SimulateTrialMode = true; }
 			});
