@@ -153,6 +153,20 @@ namespace Legioner.Tests
 			pads.SetStick(PlayerIndex.One, false, v2Way.Length() < 5 ? Vector2.Zero : new Vector2(v2Way.X, -v2Way.Y) / v2Way.Length());
 		}
 
+		// The robot kills the whole wave with its own shots next to the market.
+		static void ClearTheWave()
+		{
+			Wave wave = F<Level>("level").wawes;
+			bool blIsFought = false;
+			Until(() =>
+			{
+				WalkTo(new Vector2(590, 150));
+				bool blIsEnemy = Fight();
+				blIsFought |= blIsEnemy;
+				return blIsFought && !blIsEnemy && wave.CurrentWave.btEnemiesCount == 0;
+			}, 3000, "the robot kills the wave");
+		}
+
 		[Fact]
 		public void TheGameLoadsItsContentAndStartsInTheMainMenu()
 		{
@@ -420,15 +434,7 @@ namespace Legioner.Tests
 			Play(() =>
 			{
 				Start(false);
-				Wave wave = F<Level>("level").wawes;
-				bool blIsFought = false;
-				Until(() =>
-				{
-					WalkTo(new Vector2(590, 150));
-					bool blIsEnemy = Fight();
-					blIsFought |= blIsEnemy;
-					return blIsFought && !blIsEnemy && wave.CurrentWave.btEnemiesCount == 0;
-				}, 3000, "the robot clears the wave");
+				ClearTheWave();
 				Frames(1);
 				Assert.Equal(2, player.playerRobots[0].btLevel);
 				Assert.True(Is("IsEndTrialGame"), "the trial ends");
@@ -450,16 +456,7 @@ namespace Legioner.Tests
 				try
 				{
 					Start(false);
-					Wave wave = F<Level>("level").wawes;
-					bool blIsFought = false;
-					// The robot kills the wave with its own shots next to the market.
-					Until(() =>
-					{
-						WalkTo(new Vector2(590, 150));
-						bool blIsEnemy = Fight();
-						blIsFought |= blIsEnemy;
-						return blIsFought && !blIsEnemy && wave.CurrentWave.btEnemiesCount == 0;
-					}, 3000, "the robot kills the wave");
+					ClearTheWave();
 					Assert.False(Is("blIsShopRunning"));
 					Until(() => { WalkTo(new Vector2(590, 60)); return Is("blIsShopRunning"); }, 100, "the market opens");
 					Assert.False(F<ShopInv>("shop").blIsInventory);
