@@ -483,9 +483,9 @@ namespace Legioner
                             {
                                 IsPressed[i] = false;
                                 blIsClicked = true;
-                                // Here the raw pad slot index is stored, without mapping it
-                                // through GamePads the way the A, Y and X handlers do.
-                                btPlayerNumber = i;
+                                // The pad slot is mapped to a player number through GamePads,
+                                // the same way the A, Y and X handlers do.
+                                btPlayerNumber = (byte)GamePads.GetPlayerFromGamepadIndex((PlayerIndex)i);
                                 // Sound //
                                 Sound.fnSendCommandToSoundsType1(0, 1);
                             }
