@@ -183,6 +183,9 @@ namespace Legioner
                             // The flag is cleared here, so a hit shows as a single white frame.
                             // The flag must be set again for the flash to repeat.
                             enemiesList[btEnemySearch].blIsRobotStriked = false;
+                            shadowRobotWhiteTexture.Dispose();
+                            legsRobotWhiteTexture.Dispose();
+                            bodyRobotWhiteTexture.Dispose();
                         }
                     }
                      //Рысь****************************************************************************
@@ -249,6 +252,7 @@ namespace Legioner
                             spriteBatch.Begin();
                             // Clearing the flag limits the flash to one frame.
                             enemiesList[btEnemySearch].blIsRobotStriked = false;
+                            flyerTextureWhite.Dispose();
                         }
                     }
                     //Турели************************************************************
@@ -368,6 +372,9 @@ namespace Legioner
                                 bodyRobotWhiteTexture.Height / 2), enemiesInfo[enemiesList[btEnemySearch].btType].btScale / 100f, SpriteEffects.None, 0);
                             //*********************Возвращаем всё как было
                             spriteBatch.End();
+                            turretShadowWhiteTexture.Dispose();
+                            legsRobotWhiteTexture.Dispose();
+                            bodyRobotWhiteTexture.Dispose();
                             // This reopens a default batch so the caller still finds one open.
                             spriteBatch.Begin();
                             // Clearing the flag limits the flash to one frame.
@@ -438,6 +445,7 @@ namespace Legioner
                             spriteBatch.Begin();
                             // Clearing the flag limits the flash to one frame.
                             enemiesList[btEnemySearch].blIsRobotStriked = false;
+                            dronTextureWhite.Dispose();
                         }
                     }//end if Дрон
                     //Наставник (Mentor)
@@ -501,6 +509,7 @@ namespace Legioner
                             spriteBatch.Begin();
                             // Clearing the flag limits the flash to one frame.
                             enemiesList[btEnemySearch].blIsRobotStriked = false;
+                            mentorTextureWhite.Dispose();
                         }
                     }//end if наставник
                     //враг-таран 
@@ -627,6 +636,9 @@ namespace Legioner
                             spriteBatch.Begin();
                             // Clearing the flag limits the flash to one frame.
                             enemiesList[btEnemySearch].blIsRobotStriked = false;
+                            shadowRobotWhiteTexture.Dispose();
+                            legsRobotWhiteTexture.Dispose();
+                            bodyRobotWhiteTexture.Dispose();
                         }
                     }
                     // end враг-таран
@@ -750,6 +762,9 @@ namespace Legioner
                             spriteBatch.Begin();
                             // Clearing the flag limits the flash to one frame.
                             enemiesList[btEnemySearch].blIsRobotStriked = false;
+                            shadowRobotWhiteTexture.Dispose();
+                            legsRobotWhiteTexture.Dispose();
+                            bodyRobotWhiteTexture.Dispose();
                         }
                     }
                     //++++++++++++++++++++Враг, сливающийся со стеной
@@ -873,6 +888,9 @@ namespace Legioner
                             spriteBatch.Begin();
                             // Clearing the flag limits the flash to one frame.
                             enemiesList[btEnemySearch].blIsRobotStriked = false;
+                            shadowRobotWhiteTexture.Dispose();
+                            legsRobotWhiteTexture.Dispose();
+                            bodyRobotWhiteTexture.Dispose();
                         }
                     }
                 }
