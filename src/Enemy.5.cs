@@ -55,6 +55,7 @@ namespace Legioner
                 // just above the enemy's top edge.
                 spriteBatch.Draw(bulletsBlockYellow, new Vector2(enemiesList[i].v2RobotPosition.X - enemiesInfo[enemiesList[i].btType].btColR, enemiesList[i].v2RobotPosition.Y - enemiesInfo[enemiesList[i].btType].btColR - 3), Color.White);
                 spriteBatch.Draw(bulletsBlockYellow, new Vector2(enemiesList[i].v2RobotPosition.X - enemiesInfo[enemiesList[i].btType].btColR, enemiesList[i].v2RobotPosition.Y - enemiesInfo[enemiesList[i].btType].btColR - 2), Color.White);
+                bulletsBlockYellow.Dispose();
 
                 // Counts down once per draw, so the bar stays visible for as many frames as
                 // btObjectStrikeLength held.
