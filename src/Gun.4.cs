@@ -586,6 +586,10 @@ namespace Legioner
                                          playerGunsList[btPlayerRobot, 0].fltRotationGuns,
                                          new Vector2(textureWhite.Width / 2, textureWhite.Height / 2),
                                      SpriteEffects.None, 0);//Начало вращения
+
+                            spriteBatch.End();
+                            textureWhite.Dispose();
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null, translationMatrix);
                         }
                     }
                 }
