@@ -111,11 +111,12 @@ namespace Legioner
                                                                          5, btlength), new Rectangle((int)playerBulletsList[btPlayerRobot, i, j].v2BulletPositionEnd.X,
                                                                          (int)playerBulletsList[btPlayerRobot, i, j].v2BulletPositionEnd.Y, 5, btlength), laserColor, playerBulletsList[btPlayerRobot, i, j].fltRotationBullet, Vector2.Zero, SpriteEffects.None, 0);
                             spriteBatch.End();
-                            // This reopens a plain batch with no translation matrix, so any
-                            // ordinary or animated bullet drawn after the first laser in this pass
-                            // is placed in screen space rather than world space. The caller still
+                            // This reopens the alpha-blended batch with the camera matrix, so any
+                            // ordinary or animated bullet drawn after a laser in this pass
+                            // is still placed in world space. The caller still
                             // receives an open batch to End().
-                            spriteBatch.Begin();
+                            spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null,
+                                                                        translationMatrix);
 
                             // This counts down the frames left before the beam disappears. A beam
                             // with btExistTime of 0 is skipped without being drawn, so that
@@ -227,10 +228,11 @@ namespace Legioner
                                                                              (int)enemiesBulletsList[i, j, z].v2BulletPositionEnd.Y, 5, btlength), Color.Red, enemiesBulletsList[i, j, z].fltRotationBullet, Vector2.Zero, SpriteEffects.None, 0);
 
                                 spriteBatch.End();
-                                // As with the player's beams, this batch has no camera matrix, so
+                                // As with the player's beams, this batch keeps the camera matrix, so
                                 // any sprite bullet drawn afterwards in this pass is drawn in
-                                // screen space.
-                                spriteBatch.Begin();
+                                // world space.
+                                spriteBatch.Begin(SpriteSortMode.Deferred, BlendState.AlphaBlend, null, DepthStencilState.None, RasterizerState.CullNone, null,
+                                                                            translationMatrix);
                                 // The enemy beam disappears once this countdown reaches 0.
                                 enemiesBulletsList[i, j, z].btExistTime--;
 
