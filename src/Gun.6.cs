@@ -6,6 +6,7 @@ using Microsoft.Xna.Framework.Media;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.GamerServices;
 using System.Xml;
+using System.Globalization;
 
 namespace Legioner
 {
@@ -4804,10 +4805,10 @@ namespace Legioner
                         if (reader.Name == "ds")
                         {
                             // Only the Mentor entries parse ds as a float, so a fractional speed
-                            // such as 1.5 is accepted here. float.Parse follows the current
-                            // culture, so the decimal separator the file must use depends on the
-                            // machine's regional settings.
-                            gunsInfo[52].fltBulletSpeed = float.Parse(reader.GetAttribute(i));
+                            // such as 1.5 is accepted here. The invariant culture is used, so the
+                            // file uses a dot as the decimal separator whatever the machine's
+                            // regional settings.
+                            gunsInfo[52].fltBulletSpeed = float.Parse(reader.GetAttribute(i), CultureInfo.InvariantCulture);
                         }
 
                         if (reader.Name == "bps")
@@ -4892,8 +4893,8 @@ namespace Legioner
                         if (reader.Name == "ds")
                         {
                             // Parsed as float, as in the other Mentor blocks, so this value
-                            // follows the current culture's decimal separator.
-                            gunsInfo[53].fltBulletSpeed = float.Parse(reader.GetAttribute(i));
+                            // uses a dot as the decimal separator on every machine.
+                            gunsInfo[53].fltBulletSpeed = float.Parse(reader.GetAttribute(i), CultureInfo.InvariantCulture);
                         }
 
                         if (reader.Name == "bps")
@@ -4979,7 +4980,7 @@ namespace Legioner
                         {
                             // The float parse again; a whole number such as 3 is accepted here
                             // too.
-                            gunsInfo[54].fltBulletSpeed = float.Parse(reader.GetAttribute(i));
+                            gunsInfo[54].fltBulletSpeed = float.Parse(reader.GetAttribute(i), CultureInfo.InvariantCulture);
                         }
 
                         if (reader.Name == "bps")
