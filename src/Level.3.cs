@@ -65,6 +65,7 @@ namespace Legioner
                                         playerRobots, enemiesList, btPlayersCount, 0, btEnemiesCount, false, false);
                                     explosion.fnSetExplosion((short)enemiesList[btEnemiesNumber].v2RobotPosition.X, (short)enemiesList[btEnemiesNumber].v2RobotPosition.Y, 100, false, 1);
                                 }
+                                break;
                             }
                         }
                     }
