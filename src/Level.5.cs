@@ -14,9 +14,14 @@ namespace Legioner
             int by, float fltRotation, PlayerRobot[] playerRobots, EnemiesList[] enemiesList,
             byte btPlayersCount, byte btPlayerNumber, byte btEnemiesCount, bool blIsPlayerShooting)
         {
-            if (btRadiusDamage > 0)
+            if (btRadiusDamage > 0 && objectsList[btCurrentLevelPictueNumber, intObjectNumber].btArmor == 0)
             {
                 fnMassDamage(bx, by, btRadiusDamage, shBulletsDamage, playerRobots, enemiesList, btPlayersCount, btPlayerNumber, btEnemiesCount, blIsPlayerShooting, false);
+            }
+
+            if (!objectsList[btCurrentLevelPictueNumber, intObjectNumber].blIsExist)
+            {
+                return;
             }
 
             // Armor works as a yes/no flag here. Any nonzero value blocks direct HP loss and only
@@ -392,6 +397,11 @@ namespace Legioner
                 fnMassDamage(bx, by, btRadiusDamage, shBulletsDamage, null, enemiesList, 0, btPlayerNumber, btEnemiesCount, true, false);
             }
             #endregion
+
+            if (!enemiesList[btEnemyNumber].blIsExist)
+            {
+                return;
+            }
 
             enemiesList[btEnemyNumber].shHP -= shBulletsDamage;
 

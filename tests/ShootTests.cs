@@ -92,5 +92,24 @@ namespace Legioner.Tests
             }
             Assert.True(enemies[0].shHP < 100);
         }
+
+        // A laser beam with a blast radius whose blast alone kills the enemy it hits: the kill is
+        // counted and credited once.
+        [Fact]
+        public void ALaserBlastThatKillsTheEnemyItHitsCreditsOneKill()
+        {
+            GunsInfo gun = Cannon();
+            gun.btTypeName = 1;
+            gun.btExplRadius = 30;
+            Player player;
+            Gun guns = Armed(gun, out player, 905, 320);
+            EnemiesList[] enemies = new EnemiesList[30];
+            enemies[0] = new EnemiesList { blIsExist = true, v2RobotPosition = new Vector2(905, 320), v2RobotSize = new Vector2(40, 40), shHP = 10, shHPMax = 100 };
+
+            guns.fnPlayerRobotShoot(true, 0, 0, 905, 320);
+            new Level().blfnCollisionLazerWithPlayersEnemiesObjects(guns.playerBulletsList, new Vector2(5, 5), 0, true, 3, player.playerRobots, 1, enemies, 1, true);
+            Assert.False(enemies[0].blIsExist);
+            Assert.Equal(1, Player.firstPlayerUpgradeStatus.btEnemiesKilledAdd);
+        }
     }
 }
