@@ -380,6 +380,7 @@ namespace Legioner
                         {
                             spriteBatch.Draw(p1, new Vector2(objectsList[btCurrentLevelPictueNumber, z].x - (Object[objectsList[btCurrentLevelPictueNumber, z].btType].Width - 50) / 2, objectsList[btCurrentLevelPictueNumber, z].y - (Object[objectsList[btCurrentLevelPictueNumber, z].btType].Height - 50) / 2), Color.White);
                         }
+                        p1.Dispose();
                         // The flag is cleared right after drawing, so the flash lasts a single
                         // draw unless the object is struck again.
                         objectsList[btCurrentLevelPictueNumber, z].blIsObjectStriked = false;
@@ -456,6 +457,7 @@ namespace Legioner
                     // drawn at y - 3 and y - 2 to make a bar two pixels tall.
                     spriteBatch.Draw(p1, new Vector2(objectsList[btCurrentLevelPictueNumber, z].x + (50 - (objectsList[btCurrentLevelPictueNumber, z].shColR * 2)) / 2, objectsList[btCurrentLevelPictueNumber, z].y - 3), Color.White);
                     spriteBatch.Draw(p1, new Vector2(objectsList[btCurrentLevelPictueNumber, z].x + (50 - (objectsList[btCurrentLevelPictueNumber, z].shColR * 2)) / 2, objectsList[btCurrentLevelPictueNumber, z].y - 2), Color.White);
+                    p1.Dispose();
                     // The strike length counts down once per draw, so the bar disappears that many
                     // frames after the last hit.
                     objectsList[btCurrentLevelPictueNumber, z].intObjectStrikeLength--;
