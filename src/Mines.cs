@@ -233,7 +233,7 @@ namespace Legioner
                     spriteBatch.Draw(MinesText[minesList[i].btType, minesList[i].btNumAct],
                         new Vector2(minesList[i].x * 50 + 30, minesList[i].y * 50 + 10),
                         null, Color.White, minesList[i].flrRotation,
-                        new Vector2(MinesText[minesList[i].btType, minesList[i].btNumAct].Width / 2f, MinesText[minesList[i].btType, minesList[i].btNumAct].Height) / 2f, 1.0f, SpriteEffects.None, 0f);
+                        new Vector2(MinesText[minesList[i].btType, minesList[i].btNumAct].Width / 2f, MinesText[minesList[i].btType, minesList[i].btNumAct].Height / 2f), 1.0f, SpriteEffects.None, 0f);
                 }
             }
         }
