@@ -230,7 +230,7 @@ namespace Legioner
             PathNode EndNode = new PathNode(null, null, fnNormalizePos(v2EndTile), 0);
 
             // Create node for start tile
-            PathNode StartNode = new PathNode(null, EndNode, fnNormalizePos(v2StartTile), 0);
+            PathNode StartNode = new PathNode(null, EndNode, fnNormalizePos(v2NodeLocationScreen), 0);
             fnAddNodeToOpenList(StartNode);
             // Loop until we reach the end node, or we can't find a path
             while (lstOpenList.Count > 0) {

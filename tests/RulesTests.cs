@@ -53,6 +53,8 @@ namespace Legioner.Tests
             Assert.DoesNotContain(new Vector2(265, 145), path);
             Assert.Equal(new Vector2(365, 145), path[path.Count - 1]);
             Assert.Null(PathFinder.FindPath(objects, new Vector2(190, 160), new Vector2(265, 145)));
+            // A start inside the object moves to a free tile next to it.
+            Assert.DoesNotContain(new Vector2(265, 145), PathFinder.FindPath(objects, new Vector2(265, 145), new Vector2(365, 145)));
         }
     }
 }
