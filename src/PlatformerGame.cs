@@ -646,11 +646,6 @@ namespace Legioner
 						{
 							player.fnAddLoot(n, level.lootList, (byte)btLootNumber, (byte)btLootType);
 						}
-						level.blfnCollisionBulletsWithObjects(guns.playerBulletsList, ImpactSize, n, player.playerRobots[1].btGunsCount, player.playerRobots, enemies.enemiesList, player.btPlayerRobotsCount, enemies.btEnemyCount, true, ref iObjectType);
-						if (level.btLevelType != 11)
-						{
-							level.blfnCollisionLazerWithPlayersEnemiesObjects(guns.playerBulletsList, ImpactSize, n, true, player.playerRobots[n].btGunsCount, player.playerRobots, player.btPlayerRobotsCount, enemies.enemiesList, enemies.btEnemyCount, true);
-						}
 						level.blfnCollisionBulletsWithObjects(guns.playerBulletsList, ImpactSize, n, player.playerRobots[n].btGunsCount, player.playerRobots, enemies.enemiesList, player.btPlayerRobotsCount, enemies.btEnemyCount, true, ref iObjectType);
 						if (level.btLevelType != 11)
 						{
