@@ -176,7 +176,7 @@ namespace Legioner
             PrevWave = CurrentWave;
 
             XmlReaderSettings xmlsettings = new XmlReaderSettings();
-            XmlReader xmlobject = XmlReader.Create("data.xml", xmlsettings);
+            XmlReader xmlobject = XmlReader.Create("xna_survival.xml", xmlsettings);
 
             // Loops until a wave is accepted; when the file ends it reopens and scans again, so
             // with no matching wave this never returns.
@@ -230,7 +230,7 @@ namespace Legioner
                                         {
                                             if (xmlobject.Name == "rot")
                                             {
-                                                CurrentWave.ObjectsList[q].fltRotation = float.Parse(xmlobject.GetAttribute(x));
+                                                CurrentWave.ObjectsList[q].fltRotation = float.Parse(xmlobject.GetAttribute(x), System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
                                             }
                                             if (xmlobject.Name == "y")
                                             {
@@ -261,7 +261,7 @@ namespace Legioner
                                         {
                                             if (xmlobject.Name == "rot")
                                             {
-                                                CurrentWave.EnemiesList[w].fltRotation = float.Parse(xmlobject.GetAttribute(x));
+                                                CurrentWave.EnemiesList[w].fltRotation = float.Parse(xmlobject.GetAttribute(x), System.Globalization.CultureInfo.InvariantCulture.NumberFormat);
                                             }
                                             if (xmlobject.Name == "y")
                                             {
@@ -461,6 +461,7 @@ namespace Legioner
                 // A forced next wave skips the countdown and releases its first batch at once.
                 shDelay = 0;
                 fnReadWave(btPlayerLevel);
+                btEnemiesQueNumber = 1;
                 btObjectsAdd = btfnAddObject();
                 btEnemiesAdd = btfnAddEnemies();
             }
