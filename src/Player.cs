@@ -708,6 +708,7 @@ namespace Legioner
                     }
                     Texture2DTmp.SetData<Color>(colorTmp);
                     spriteBatch.Draw(Texture2DTmp, new Vector2(playerRobots[btPlayerNumber].v2PlayerPosition.X, playerRobots[btPlayerNumber].v2PlayerPosition.Y+0), null, Color.White, playerRobots[btPlayerNumber].fltRotationLegs, new Vector2(Texture2DTmp.Width/2, Texture2DTmp.Height/2),playerRobots[btPlayerNumber].btScale/100f, SpriteEffects.None, 0);
+                    Texture2DTmp.Dispose();
                     intWidthTmp = LegsTextures[playerRobots[btPlayerNumber].btPlayerRobotType,(byte)(playerRobots[btPlayerNumber].btLegsSpriteNumber/10)].Width*LegsTextures[playerRobots[btPlayerNumber].btPlayerRobotType,(byte)(playerRobots[btPlayerNumber].btLegsSpriteNumber/10)].Height;
                     colorTmp = new Color[intWidthTmp];
                     Texture2DTmp = new Texture2D(graphics.GraphicsDevice, LegsTextures[playerRobots[btPlayerNumber].btPlayerRobotType,(byte)(playerRobots[btPlayerNumber].btLegsSpriteNumber/10)].Width,LegsTextures[playerRobots[btPlayerNumber].btPlayerRobotType,(byte)(playerRobots[btPlayerNumber].btLegsSpriteNumber/10)].Height);
@@ -720,6 +721,7 @@ namespace Legioner
                     spriteBatch.Draw(Texture2DTmp, new Vector2(playerRobots[btPlayerNumber].v2PlayerPosition.X, playerRobots[btPlayerNumber].v2PlayerPosition.Y), null, Color.White, playerRobots[btPlayerNumber].fltRotationLegs, new Vector2(Texture2DTmp.Width/2, Texture2DTmp.Height/2),playerRobots[btPlayerNumber].btScale/100f, SpriteEffects.None, 0);
                     #endregion
                     spriteBatch.End();
+                    Texture2DTmp.Dispose();
                     spriteBatch.Begin();
                 }
             }
@@ -756,6 +758,7 @@ namespace Legioner
                     #endregion
 
                     spriteBatch.End();
+                    Texture2DTmp.Dispose();
                     spriteBatch.Begin();
 
                     // Clearing the flag makes the flash last one frame per hit.
