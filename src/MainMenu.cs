@@ -105,8 +105,7 @@ namespace Legioner
 		public void fnLoadContent(ContentManager content, SpriteBatch spriteBatch, GraphicsDeviceManager graphics)
 		{
 			// Builds a 3x3 all-white texture (9 pixels) that is stretched to draw highlight lines.
-			int num = 9;
-			Color[] array = new Color[num];
+			Color[] color = new Color[9];
 			this.MainMenuTexture = content.Load<Texture2D>("GUI/main_menu/gui_main_back");
 			this.GlobalMapTexture = content.Load<Texture2D>("GUI/global_map/Globalmap_background");
 			this.GlobalmapBar = content.Load<Texture2D>("GUI/global_map/globalmap_bar");
@@ -119,12 +118,12 @@ namespace Legioner
 			this.SurvivalButton.LoadContent(content);
 			this.DuelButton.LoadContent(content);
 			this.BackButton.LoadContent(content);
-			for (byte b = 0; b < 9; b += 1)
+			for (byte i = 0; i < 9; i += 1)
 			{
-				array[(int)b] = Color.White;
+				color[i] = Color.White;
 			}
 			this.Line = new Texture2D(graphics.GraphicsDevice, 3, 3);
-			this.Line.SetData<Color>(array);
+			this.Line.SetData<Color>(color);
 		}
 		/// <summary>
 		/// Both result buttons are ignored. The callback only completes the message-box call.
@@ -150,7 +149,7 @@ namespace Legioner
 		/// </summary>
 		public void fnUpdate(ref bool blIsLevelChoosed, ref byte btLevelType, ref bool blIsSettingsOn, ref bool blIsAuthorsOn, PlayerRobot[] playerRobots)
 		{
-			GamePadState[] array = new GamePadState[]
+			GamePadState[] gamePad = new GamePadState[]
 			{
 				GamePad.GetState(GamePads.GamePadsIndexes.One),
 				GamePad.GetState(GamePads.GamePadsIndexes.Two),
@@ -167,32 +166,32 @@ namespace Legioner
 			// is ignored while the dialog is shown, so its own A press cannot leak into the menu.
 			if (!this.dialog.IsVisible)
 			{
-				for (byte b2 = 0; b2 < 4; b2 += 1)
+				for (byte i = 0; i < 4; i += 1)
 				{
-					if (array[(int)b2].Buttons.A == ButtonState.Pressed)
+					if (gamePad[i].Buttons.A == ButtonState.Pressed)
 					{
-						this.blIsGamepadCliced[(int)b2] = true;
+						this.blIsGamepadCliced[i] = true;
 					}
-					if (this.blIsGamepadCliced[(int)b2] && array[(int)b2].Buttons.A == ButtonState.Released)
+					if (this.blIsGamepadCliced[i] && gamePad[i].Buttons.A == ButtonState.Released)
 					{
-						this.blIsGamepadCliced[(int)b2] = false;
-						this.blIsSelected[(int)b2] = true;
+						this.blIsGamepadCliced[i] = false;
+						this.blIsSelected[i] = true;
 						Sound.fnSendCommandToSoundsType1(0, 1);
 					}
 				}
 			}
 			if (this.blIsMainMenu)
 			{
-				for (byte b3 = 0; b3 < 4; b3 += 1)
+				for (byte i = 0; i < 4; i += 1)
 				{
 					// Stick hysteresis. Pushing past 0.7 arms a step, and the step fires once the
 					// stick falls back under 0.3. One flick moves the highlight by exactly one tab
 					// however long it is held. Right raises btTabIndex and left lowers it.
-					if (array[(int)b3].ThumbSticks.Left.X > 0.7f)
+					if (gamePad[i].ThumbSticks.Left.X > 0.7f)
 					{
-						this.blIsPressedUp[(int)b3] = true;
+						this.blIsPressedUp[i] = true;
 					}
-					if (this.blIsPressedUp[(int)b3] && array[(int)b3].ThumbSticks.Left.X < 0.3f)
+					if (this.blIsPressedUp[i] && gamePad[i].ThumbSticks.Left.X < 0.3f)
 					{
 						// Main-menu tab order is Options=0, Play=1, Authors=2, Buy=3. The Buy tab,
 						// 3, is reachable only in trial mode, so the full version caps the index
@@ -205,19 +204,19 @@ namespace Legioner
 						{
 							this.btTabIndex += 1;
 						}
-						this.blIsPressedUp[(int)b3] = false;
+						this.blIsPressedUp[i] = false;
 					}
-					if (array[(int)b3].ThumbSticks.Left.X < -0.7f)
+					if (gamePad[i].ThumbSticks.Left.X < -0.7f)
 					{
-						this.blIsPressedDown[(int)b3] = true;
+						this.blIsPressedDown[i] = true;
 					}
-					if (this.blIsPressedDown[(int)b3] && array[(int)b3].ThumbSticks.Left.X > -0.3f)
+					if (this.blIsPressedDown[i] && gamePad[i].ThumbSticks.Left.X > -0.3f)
 					{
 						if (this.btTabIndex > 0)
 						{
 							this.btTabIndex -= 1;
 						}
-						this.blIsPressedDown[(int)b3] = false;
+						this.blIsPressedDown[i] = false;
 					}
 				}
 				// flag and flag2 are shared by every button below. Each consumer must clear both
@@ -227,12 +226,12 @@ namespace Legioner
 				this.PlayButton.Update(ref flag2, ref flag, playerRobots, ref b);
 				if (this.btTabIndex == 1)
 				{
-					for (byte b4 = 0; b4 < 4; b4 += 1)
+					for (byte i = 0; i < 4; i += 1)
 					{
-						if (this.blIsSelected[(int)b4])
+						if (this.blIsSelected[i])
 						{
 							flag = true;
-							this.blIsSelected[(int)b4] = false;
+							this.blIsSelected[i] = false;
 						}
 					}
 				}
@@ -250,12 +249,12 @@ namespace Legioner
 				this.OptionsButton.Update(ref flag2, ref flag, playerRobots, ref b);
 				if (this.btTabIndex == 0)
 				{
-					for (byte b5 = 0; b5 < 4; b5 += 1)
+					for (byte i = 0; i < 4; i += 1)
 					{
-						if (this.blIsSelected[(int)b5])
+						if (this.blIsSelected[i])
 						{
 							flag = true;
-							this.blIsSelected[(int)b5] = false;
+							this.blIsSelected[i] = false;
 						}
 					}
 				}
@@ -268,12 +267,12 @@ namespace Legioner
 				this.AuthorsButton.Update(ref flag2, ref flag, playerRobots, ref b);
 				if (this.btTabIndex == 2)
 				{
-					for (byte b6 = 0; b6 < 4; b6 += 1)
+					for (byte i = 0; i < 4; i += 1)
 					{
-						if (this.blIsSelected[(int)b6])
+						if (this.blIsSelected[i])
 						{
 							flag = true;
-							this.blIsSelected[(int)b6] = false;
+							this.blIsSelected[i] = false;
 						}
 					}
 				}
@@ -339,9 +338,9 @@ namespace Legioner
 				{
 					// The full version has no Buy tab, so leftover selections are dropped here and
 					// cannot fire on a later frame.
-					for (byte b8 = 0; b8 < 4; b8 += 1)
+					for (byte i = 0; i < 4; i += 1)
 					{
-						this.blIsSelected[(int)b8] = false;
+						this.blIsSelected[i] = false;
 					}
 				}
 				if (!Guide.IsTrialMode)
@@ -422,43 +421,43 @@ namespace Legioner
 				{
 					return;
 				}
-				for (byte b9 = 0; b9 < 4; b9 += 1)
+				for (byte i = 0; i < 4; i += 1)
 				{
-					if (array[(int)b9].ThumbSticks.Left.X > 0.7f)
+					if (gamePad[i].ThumbSticks.Left.X > 0.7f)
 					{
-						this.blIsPressedUp[(int)b9] = true;
+						this.blIsPressedUp[i] = true;
 					}
-					if (this.blIsPressedUp[(int)b9] && array[(int)b9].ThumbSticks.Left.X < 0.3f)
+					if (this.blIsPressedUp[i] && gamePad[i].ThumbSticks.Left.X < 0.3f)
 					{
 						// The map has only two tabs, Duel=0 and Survival=1.
 						if (this.btTabIndex < 1)
 						{
 							this.btTabIndex += 1;
 						}
-						this.blIsPressedUp[(int)b9] = false;
+						this.blIsPressedUp[i] = false;
 					}
-					if (array[(int)b9].ThumbSticks.Left.X < -0.7f)
+					if (gamePad[i].ThumbSticks.Left.X < -0.7f)
 					{
-						this.blIsPressedDown[(int)b9] = true;
+						this.blIsPressedDown[i] = true;
 					}
-					if (this.blIsPressedDown[(int)b9] && array[(int)b9].ThumbSticks.Left.X > -0.3f)
+					if (this.blIsPressedDown[i] && gamePad[i].ThumbSticks.Left.X > -0.3f)
 					{
 						if (this.btTabIndex > 0)
 						{
 							this.btTabIndex -= 1;
 						}
-						this.blIsPressedDown[(int)b9] = false;
+						this.blIsPressedDown[i] = false;
 					}
 				}
 				this.SurvivalButton.Update(ref flag2, ref flag, playerRobots, ref b);
 				if (this.btTabIndex == 1)
 				{
-					for (byte b10 = 0; b10 < 4; b10 += 1)
+					for (byte i = 0; i < 4; i += 1)
 					{
-						if (this.blIsSelected[(int)b10])
+						if (this.blIsSelected[i])
 						{
 							flag = true;
-							this.blIsSelected[(int)b10] = false;
+							this.blIsSelected[i] = false;
 						}
 					}
 				}
@@ -472,12 +471,12 @@ namespace Legioner
 				this.DuelButton.Update(ref flag2, ref flag, playerRobots, ref b);
 				if (this.btTabIndex == 0)
 				{
-					for (byte b11 = 0; b11 < 4; b11 += 1)
+					for (byte i = 0; i < 4; i += 1)
 					{
-						if (this.blIsSelected[(int)b11])
+						if (this.blIsSelected[i])
 						{
 							flag = true;
-							this.blIsSelected[(int)b11] = false;
+							this.blIsSelected[i] = false;
 						}
 					}
 				}
@@ -488,11 +487,11 @@ namespace Legioner
 					if (Guide.IsTrialMode)
 					{
 						this.dialog.IsVisible = true;
-						for (byte b12 = 0; b12 < 4; b12 += 1)
+						for (byte i = 0; i < 4; i += 1)
 						{
-							if (this.blIsSelected[(int)b12])
+							if (this.blIsSelected[i])
 							{
-								this.blIsSelected[(int)b12] = false;
+								this.blIsSelected[i] = false;
 							}
 						}
 					}
@@ -505,10 +504,10 @@ namespace Legioner
 					}
 				}
 				this.BackButton.Update(ref flag2, ref flag, playerRobots, ref b);
-				for (byte b13 = 0; b13 < 4; b13 += 1)
+				for (byte i = 0; i < 4; i += 1)
 				{
 					// B on any pad acts like the Back button, for every frame it is held.
-					if (array[(int)b13].Buttons.B == ButtonState.Pressed)
+					if (gamePad[i].Buttons.B == ButtonState.Pressed)
 					{
 						flag = true;
 						Sound.fnSendCommandToSoundsType1(0, 1);
