@@ -26,22 +26,22 @@ namespace Legioner
             BoundingSphere r_bulSphere4;
             BoundingSphere r_bulSphere5;
 
-            for (int IT = 0; IT < intGunsCount; IT++)
+            for (int i = 0; i < intGunsCount; i++)
             {
-                for (int IT55 = 0; IT55 < 20; IT55++)
+                for (int j = 0; j < 20; j++)
                 {
-                    if (bulletsList[btRobotNumber, IT, IT55].blIsBulletExist == true)
+                    if (bulletsList[btRobotNumber, i, j].blIsBulletExist == true)
                     {
                         // Only bullet types 1, 5 and 6 are traced as beams here, and every other
                         // type is skipped.
-                        if (bulletsList[btRobotNumber, IT, IT55].btBulletTypeName == 1 || bulletsList[btRobotNumber, IT, IT55].btBulletTypeName == 5 || bulletsList[btRobotNumber, IT, IT55].btBulletTypeName == 6)
+                        if (bulletsList[btRobotNumber, i, j].btBulletTypeName == 1 || bulletsList[btRobotNumber, i, j].btBulletTypeName == 5 || bulletsList[btRobotNumber, i, j].btBulletTypeName == 6)
                         {
                             bool collision = false;
                             // Every trace restarts from the begin point, so the stored position
                             // reflects only where the beam ended on this call, not any earlier
                             // frame.
-                            bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X = bulletsList[btRobotNumber, IT, IT55].v2BulletPositionBegin.X;
-                            bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y = bulletsList[btRobotNumber, IT, IT55].v2BulletPositionBegin.Y;
+                            bulletsList[btRobotNumber, i, j].v2BulletPosition.X = bulletsList[btRobotNumber, i, j].v2BulletPositionBegin.X;
+                            bulletsList[btRobotNumber, i, j].v2BulletPosition.Y = bulletsList[btRobotNumber, i, j].v2BulletPositionBegin.Y;
 
                             // The loop ends only by a hit, a scenery stop or the arena-edge test.
                             // A non-zero v2BulletdXdY is therefore required, or the probe never
@@ -51,8 +51,8 @@ namespace Legioner
                                 // The probe is a 1 by 1 box at the truncated position. A step
                                 // larger than a target's size can pass over it between two
                                 // samples.
-                                left = (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X;
-                                top = (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y;
+                                left = (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.X;
+                                top = (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.Y;
                                 right = left + 1;
                                 bottom = top + 1;
 
@@ -65,25 +65,25 @@ namespace Legioner
                                 // start is already outside 50..1240 on X or 30..690 on Y stops at
                                 // once without touching anything. The values are truncated first,
                                 // so X = 1240.9 still counts as inside.
-                                if (  (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X < 50 || (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X > 1240 || (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y < 30 || (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y > 690)
+                                if (  (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.X < 50 || (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.X > 1240 || (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.Y < 30 || (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.Y > 690)
                                 {
                                     collision = true;
                                     //add impact image
-                                    bulletsList[btRobotNumber, IT, IT55].blIsBulletExist = false;
+                                    bulletsList[btRobotNumber, i, j].blIsBulletExist = false;
 
                                     // The end point is what the drawing side can use for the
                                     // beam's visible length. Every stop records it from the
                                     // current probe position.
-                                    bulletsList[btRobotNumber, IT, IT55].v2BulletPositionEnd = bulletsList[btRobotNumber, IT, IT55].v2BulletPosition;
-                                    explosion.fnSetImpactLaser((short)left, (short)top, bulletsList[btRobotNumber, IT, IT55].fltRotationBullet);
+                                    bulletsList[btRobotNumber, i, j].v2BulletPositionEnd = bulletsList[btRobotNumber, i, j].v2BulletPosition;
+                                    explosion.fnSetImpactLaser((short)left, (short)top, bulletsList[btRobotNumber, i, j].fltRotationBullet);
 
                                     // Splash damage at the edge applies only to a positive damage
                                     // value, so a zero-damage beam leaves just the impact image.
-                                    if (bulletsList[btRobotNumber, IT, IT55].shBulletDamage > 0)
+                                    if (bulletsList[btRobotNumber, i, j].shBulletDamage > 0)
                                     {
                                         // Splash damage is centred on the truncated edge position
                                         // and uses the beam's explosion radius.
-                                        fnMassDamage((int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X, (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y, bulletsList[btRobotNumber, IT, IT55].btExplRadius, bulletsList[btRobotNumber, IT, IT55].shBulletDamage, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, btEnemiesCount, blIsPlayerShooting, false);
+                                        fnMassDamage((int)bulletsList[btRobotNumber, i, j].v2BulletPosition.X, (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.Y, bulletsList[btRobotNumber, i, j].btExplRadius, bulletsList[btRobotNumber, i, j].shBulletDamage, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, btEnemiesCount, blIsPlayerShooting, false);
                                     }
                                     return true;
                                 }
@@ -110,12 +110,12 @@ namespace Legioner
                                                 // and the scenery loop are still checked at this
                                                 // same step, and the position still advances once
                                                 // before the loop ends.
-                                                if (bulletsList[btRobotNumber, IT, IT55].gauss == 0)
+                                                if (bulletsList[btRobotNumber, i, j].gauss == 0)
                                                 {
-                                                    bulletsList[btRobotNumber, IT, IT55].blIsBulletExist = false;
-                                                    bulletsList[btRobotNumber, IT, IT55].v2BulletPositionEnd = bulletsList[btRobotNumber, IT, IT55].v2BulletPosition;
+                                                    bulletsList[btRobotNumber, i, j].blIsBulletExist = false;
+                                                    bulletsList[btRobotNumber, i, j].v2BulletPositionEnd = bulletsList[btRobotNumber, i, j].v2BulletPosition;
                                                     collision = true;
-                                                    fnLazerDamageEnemy(enemiesList, bulletsList[btRobotNumber, IT, IT55].shBulletDamage, bulletsList[btRobotNumber, IT, IT55].btExplRadius, ii, (int)enemiesList[ii].v2RobotPosition.X, (int)enemiesList[ii].v2RobotPosition.Y, (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X, (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y, 1, bulletsList[btRobotNumber, IT, IT55].fltRotationBullet, btEnemiesCount, btRobotNumber);
+                                                    fnLazerDamageEnemy(enemiesList, bulletsList[btRobotNumber, i, j].shBulletDamage, bulletsList[btRobotNumber, i, j].btExplRadius, ii, (int)enemiesList[ii].v2RobotPosition.X, (int)enemiesList[ii].v2RobotPosition.Y, (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.X, (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.Y, 1, bulletsList[btRobotNumber, i, j].fltRotationBullet, btEnemiesCount, btRobotNumber);
                                                 }
                                                 else
                                                 {
@@ -124,7 +124,7 @@ namespace Legioner
                                                     // damage, which keeps a beam that crosses the same
                                                     // robot on many steps from hurting it every step.
                                                     if (enemiesList[ii].blIsRobotStriked == false)
-                                                        fnLazerDamageEnemy(enemiesList, bulletsList[btRobotNumber, IT, IT55].shBulletDamage, bulletsList[btRobotNumber, IT, IT55].btExplRadius, ii, (int)enemiesList[ii].v2RobotPosition.X, (int)enemiesList[ii].v2RobotPosition.Y, (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X, (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y, 1, bulletsList[btRobotNumber, IT, IT55].fltRotationBullet, btEnemiesCount, btRobotNumber);
+                                                        fnLazerDamageEnemy(enemiesList, bulletsList[btRobotNumber, i, j].shBulletDamage, bulletsList[btRobotNumber, i, j].btExplRadius, ii, (int)enemiesList[ii].v2RobotPosition.X, (int)enemiesList[ii].v2RobotPosition.Y, (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.X, (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.Y, 1, bulletsList[btRobotNumber, i, j].fltRotationBullet, btEnemiesCount, btRobotNumber);
                                                 }
                                             }
                                         }
@@ -142,12 +142,12 @@ namespace Legioner
                                             r_bulSphere4 = new BoundingSphere(new Vector3(playerRobots[ii].v2PlayerPosition.X, playerRobots[ii].v2PlayerPosition.Y, 0), playerRobots[ii].v2PlayerSize.Y / 2);
                                             if (r_bulRect1.Intersects(r_bulSphere4))
                                             {
-                                                if (bulletsList[btRobotNumber, IT, IT55].gauss == 0)
+                                                if (bulletsList[btRobotNumber, i, j].gauss == 0)
                                                 {
-                                                    bulletsList[btRobotNumber, IT, IT55].blIsBulletExist = false;
-                                                    bulletsList[btRobotNumber, IT, IT55].v2BulletPositionEnd = bulletsList[btRobotNumber, IT, IT55].v2BulletPosition;
+                                                    bulletsList[btRobotNumber, i, j].blIsBulletExist = false;
+                                                    bulletsList[btRobotNumber, i, j].v2BulletPositionEnd = bulletsList[btRobotNumber, i, j].v2BulletPosition;
                                                     collision = true;
-                                                    fnLazerDamagePlayer(playerRobots, bulletsList[btRobotNumber, IT, IT55].shBulletDamage, ii, (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X, (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y, 1, bulletsList[btRobotNumber, IT, IT55].fltRotationBullet);
+                                                    fnLazerDamagePlayer(playerRobots, bulletsList[btRobotNumber, i, j].shBulletDamage, ii, (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.X, (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.Y, 1, bulletsList[btRobotNumber, i, j].fltRotationBullet);
                                                 }
                                                 else
                                                 {
@@ -155,7 +155,7 @@ namespace Legioner
                                                     // passes 1 for the same argument of the player
                                                     // damage call.
                                                     if (playerRobots[ii].blIsRobotStriked == false)
-                                                        fnLazerDamagePlayer(playerRobots, bulletsList[btRobotNumber, IT, IT55].shBulletDamage, ii, (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X, (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y, 0, bulletsList[btRobotNumber, IT, IT55].fltRotationBullet);
+                                                        fnLazerDamagePlayer(playerRobots, bulletsList[btRobotNumber, i, j].shBulletDamage, ii, (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.X, (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.Y, 0, bulletsList[btRobotNumber, i, j].fltRotationBullet);
                                                 }
                                             }
                                         }
@@ -165,13 +165,13 @@ namespace Legioner
                                 // Scenery is scanned in list order. When two objects overlap at
                                 // one step, the first one in the list decides whether the beam
                                 // stops.
-                                for (short PT = 0; PT < btObjectsCount[btCurrentLevelPictueNumber]; PT++)
+                                for (short k = 0; k < btObjectsCount[btCurrentLevelPictueNumber]; k++)
                                 {
                                     // Object types 2, 3, 4, 5 and 9 never block or take damage
                                     // from a beam.
-                                    if (objectsList[btCurrentLevelPictueNumber, PT].blIsExist == true && objectsList[btCurrentLevelPictueNumber, PT].btObjectType != 4 && objectsList[btCurrentLevelPictueNumber, PT].btObjectType != 5 && objectsList[btCurrentLevelPictueNumber, PT].btObjectType != 2 && objectsList[btCurrentLevelPictueNumber, PT].btObjectType != 3 && objectsList[btCurrentLevelPictueNumber, PT].btObjectType != 9)
+                                    if (objectsList[btCurrentLevelPictueNumber, k].blIsExist == true && objectsList[btCurrentLevelPictueNumber, k].btObjectType != 4 && objectsList[btCurrentLevelPictueNumber, k].btObjectType != 5 && objectsList[btCurrentLevelPictueNumber, k].btObjectType != 2 && objectsList[btCurrentLevelPictueNumber, k].btObjectType != 3 && objectsList[btCurrentLevelPictueNumber, k].btObjectType != 9)
                                     {
-                                        if (objectsList[btCurrentLevelPictueNumber, PT].btColT == 1)
+                                        if (objectsList[btCurrentLevelPictueNumber, k].btColT == 1)
                                         {
                                             // These are reset for every object so that no earlier
                                             // object's bounds carry over.
@@ -185,22 +185,22 @@ namespace Legioner
                                             // moved 8 back. With x = 100 and shColR = 10, left2 =
                                             // 100 + 20 - 8 = 112 and right2 = 112 + 20 = 132. With
                                             // shColR = 0, left2 = x + 17.
-                                            left2 = objectsList[btCurrentLevelPictueNumber, PT].x + (50 - objectsList[btCurrentLevelPictueNumber, PT].shColR) / 2 - 8;
-                                            top2 = objectsList[btCurrentLevelPictueNumber, PT].y + (50 - objectsList[btCurrentLevelPictueNumber, PT].shColR) / 2 - 8;
+                                            left2 = objectsList[btCurrentLevelPictueNumber, k].x + (50 - objectsList[btCurrentLevelPictueNumber, k].shColR) / 2 - 8;
+                                            top2 = objectsList[btCurrentLevelPictueNumber, k].y + (50 - objectsList[btCurrentLevelPictueNumber, k].shColR) / 2 - 8;
                                             r_bulRect2.Min = new Vector3(left2, top2, 0);
 
                                             // A shColR of 0 takes the box size from the object's
                                             // texture width and height. A negative shColR matches
                                             // neither branch, so right2 and bottom2 stay 0.
-                                            if (objectsList[btCurrentLevelPictueNumber, PT].shColR == 0)
+                                            if (objectsList[btCurrentLevelPictueNumber, k].shColR == 0)
                                             {
-                                                right2 = left2 + Object[objectsList[btCurrentLevelPictueNumber, PT].btType].Width;
-                                                bottom2 = top2 + Object[objectsList[btCurrentLevelPictueNumber, PT].btType].Height;
+                                                right2 = left2 + Object[objectsList[btCurrentLevelPictueNumber, k].btType].Width;
+                                                bottom2 = top2 + Object[objectsList[btCurrentLevelPictueNumber, k].btType].Height;
                                             }
-                                            if (objectsList[btCurrentLevelPictueNumber, PT].shColR > 0)//circles
+                                            if (objectsList[btCurrentLevelPictueNumber, k].shColR > 0)//circles
                                             {
-                                                right2 = left2 + objectsList[btCurrentLevelPictueNumber, PT].shColR * 2;
-                                                bottom2 = top2 + objectsList[btCurrentLevelPictueNumber, PT].shColR * 2;
+                                                right2 = left2 + objectsList[btCurrentLevelPictueNumber, k].shColR * 2;
+                                                bottom2 = top2 + objectsList[btCurrentLevelPictueNumber, k].shColR * 2;
                                             }
                                             r_bulRect2.Max = new Vector3(right2, bottom2, 0);
 
@@ -209,19 +209,19 @@ namespace Legioner
                                                 // Scenery tests gauss == 1 while robots test gauss
                                                 // == 0. Only the value 1 pierces scenery, but any
                                                 // non-zero value pierces robots.
-                                                if (bulletsList[btRobotNumber, IT, IT55].gauss == 1)
+                                                if (bulletsList[btRobotNumber, i, j].gauss == 1)
                                                 {
-                                                    if (objectsList[btCurrentLevelPictueNumber, PT].blIsObjectStriked == false)
+                                                    if (objectsList[btCurrentLevelPictueNumber, k].blIsObjectStriked == false)
                                                     {
-                                                        fnLaserDamageObject(bulletsList[btRobotNumber, IT, IT55].shBulletDamage, bulletsList[btRobotNumber, IT, IT55].btExplRadius, PT, left2, top2, left, top, bulletsList[btRobotNumber, IT, IT55].fltRotationBullet, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, btEnemiesCount, blIsPlayerShooting);
+                                                        fnLaserDamageObject(bulletsList[btRobotNumber, i, j].shBulletDamage, bulletsList[btRobotNumber, i, j].btExplRadius, k, left2, top2, left, top, bulletsList[btRobotNumber, i, j].fltRotationBullet, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, btEnemiesCount, blIsPlayerShooting);
                                                         // An armoured object (btArmor 1) is the only scenery
                                                         // that stops a piercing beam, and it does so after
                                                         // it has taken its damage.
-                                                        if (objectsList[btCurrentLevelPictueNumber, PT].btArmor == 1)
+                                                        if (objectsList[btCurrentLevelPictueNumber, k].btArmor == 1)
                                                         {
                                                             collision = true;
-                                                            bulletsList[btRobotNumber, IT, IT55].blIsBulletExist = false;
-                                                            bulletsList[btRobotNumber, IT, IT55].v2BulletPositionEnd = bulletsList[btRobotNumber, IT, IT55].v2BulletPosition;
+                                                            bulletsList[btRobotNumber, i, j].blIsBulletExist = false;
+                                                            bulletsList[btRobotNumber, i, j].v2BulletPositionEnd = bulletsList[btRobotNumber, i, j].v2BulletPosition;
                                                             return true;
                                                         }
                                                     }
@@ -229,12 +229,12 @@ namespace Legioner
                                                 else
                                                 {
                                                     collision = true;
-                                                    bulletsList[btRobotNumber, IT, IT55].blIsBulletExist = false;
-                                                    bulletsList[btRobotNumber, IT, IT55].v2BulletPositionEnd = bulletsList[btRobotNumber, IT, IT55].v2BulletPosition;
+                                                    bulletsList[btRobotNumber, i, j].blIsBulletExist = false;
+                                                    bulletsList[btRobotNumber, i, j].v2BulletPositionEnd = bulletsList[btRobotNumber, i, j].v2BulletPosition;
                                                     // The stop is recorded before the damage call, so
                                                     // the beam is already gone and its end point is set
                                                     // when the damage and any splash are applied.
-                                                    fnLaserDamageObject(bulletsList[btRobotNumber, IT, IT55].shBulletDamage, bulletsList[btRobotNumber, IT, IT55].btExplRadius, PT, left2, top2, left, top, bulletsList[btRobotNumber, IT, IT55].fltRotationBullet, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, btEnemiesCount, blIsPlayerShooting);
+                                                    fnLaserDamageObject(bulletsList[btRobotNumber, i, j].shBulletDamage, bulletsList[btRobotNumber, i, j].btExplRadius, k, left2, top2, left, top, bulletsList[btRobotNumber, i, j].fltRotationBullet, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, btEnemiesCount, blIsPlayerShooting);
                                                     return true;
                                                 }
                                             }
@@ -245,31 +245,31 @@ namespace Legioner
                                             top2 = 0;
                                             // The circle centre is the middle of the 50-unit cell
                                             // at x + 25, y + 25.
-                                            left2 = objectsList[btCurrentLevelPictueNumber, PT].x + 25;
-                                            top2 = objectsList[btCurrentLevelPictueNumber, PT].y + 25;
+                                            left2 = objectsList[btCurrentLevelPictueNumber, k].x + 25;
+                                            top2 = objectsList[btCurrentLevelPictueNumber, k].y + 25;
                                             // A circular object with shColR 0 has no collision at
                                             // all.
-                                            if (objectsList[btCurrentLevelPictueNumber, PT].shColR != 0)
+                                            if (objectsList[btCurrentLevelPictueNumber, k].shColR != 0)
                                             {
                                                 // The radius is shrunk by 3. With shColR = 20, the
                                                 // sphere radius is 17.
-                                                r_bulSphere3 = new BoundingSphere(new Vector3(left2, top2, 0), objectsList[btCurrentLevelPictueNumber, PT].shColR - 3);
+                                                r_bulSphere3 = new BoundingSphere(new Vector3(left2, top2, 0), objectsList[btCurrentLevelPictueNumber, k].shColR - 3);
 
                                                 if (r_bulRect1.Intersects(r_bulSphere3))
                                                 {
-                                                    if (bulletsList[btRobotNumber, IT, IT55].gauss == 1)
+                                                    if (bulletsList[btRobotNumber, i, j].gauss == 1)
                                                     {
-                                                        if (objectsList[btCurrentLevelPictueNumber, PT].blIsObjectStriked == false)
+                                                        if (objectsList[btCurrentLevelPictueNumber, k].blIsObjectStriked == false)
                                                         {
                                                             // Subtracting 25 passes the object's own x and y,
                                                             // the same origin used for rectangle objects, rather
                                                             // than the circle centre.
-                                                            fnLaserDamageObject(bulletsList[btRobotNumber, IT, IT55].shBulletDamage, bulletsList[btRobotNumber, IT, IT55].btExplRadius, PT, left2 - 25, top2 - 25, left, top, bulletsList[btRobotNumber, IT, IT55].fltRotationBullet, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, btEnemiesCount, blIsPlayerShooting);
-                                                            if (objectsList[btCurrentLevelPictueNumber, PT].btArmor == 1)
+                                                            fnLaserDamageObject(bulletsList[btRobotNumber, i, j].shBulletDamage, bulletsList[btRobotNumber, i, j].btExplRadius, k, left2 - 25, top2 - 25, left, top, bulletsList[btRobotNumber, i, j].fltRotationBullet, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, btEnemiesCount, blIsPlayerShooting);
+                                                            if (objectsList[btCurrentLevelPictueNumber, k].btArmor == 1)
                                                             {
                                                                 collision = true;
-                                                                bulletsList[btRobotNumber, IT, IT55].blIsBulletExist = false;
-                                                                bulletsList[btRobotNumber, IT, IT55].v2BulletPositionEnd = bulletsList[btRobotNumber, IT, IT55].v2BulletPosition;
+                                                                bulletsList[btRobotNumber, i, j].blIsBulletExist = false;
+                                                                bulletsList[btRobotNumber, i, j].v2BulletPositionEnd = bulletsList[btRobotNumber, i, j].v2BulletPosition;
                                                                 return true;
                                                             }
                                                         }
@@ -277,9 +277,9 @@ namespace Legioner
                                                     else
                                                     {
                                                         collision = true;
-                                                        bulletsList[btRobotNumber, IT, IT55].blIsBulletExist = false;
-                                                        bulletsList[btRobotNumber, IT, IT55].v2BulletPositionEnd = bulletsList[btRobotNumber, IT, IT55].v2BulletPosition;
-                                                        fnLaserDamageObject(bulletsList[btRobotNumber, IT, IT55].shBulletDamage, bulletsList[btRobotNumber, IT, IT55].btExplRadius, PT, left2 - 25, top2 - 25, left, top, bulletsList[btRobotNumber, IT, IT55].fltRotationBullet, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, btEnemiesCount, blIsPlayerShooting);
+                                                        bulletsList[btRobotNumber, i, j].blIsBulletExist = false;
+                                                        bulletsList[btRobotNumber, i, j].v2BulletPositionEnd = bulletsList[btRobotNumber, i, j].v2BulletPosition;
+                                                        fnLaserDamageObject(bulletsList[btRobotNumber, i, j].shBulletDamage, bulletsList[btRobotNumber, i, j].btExplRadius, k, left2 - 25, top2 - 25, left, top, bulletsList[btRobotNumber, i, j].fltRotationBullet, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, btEnemiesCount, blIsPlayerShooting);
                                                         return true;
                                                     }
                                                 }
@@ -293,16 +293,16 @@ namespace Legioner
 
                                 // The step is applied only after all target and scenery tests at
                                 // the current point, so the begin point itself is always tested.
-                                bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X += bulletsList[btRobotNumber, IT, IT55].v2BulletdXdY.X;
-                                bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y += bulletsList[btRobotNumber, IT, IT55].v2BulletdXdY.Y;
+                                bulletsList[btRobotNumber, i, j].v2BulletPosition.X += bulletsList[btRobotNumber, i, j].v2BulletdXdY.X;
+                                bulletsList[btRobotNumber, i, j].v2BulletPosition.Y += bulletsList[btRobotNumber, i, j].v2BulletdXdY.Y;
  
   
                             }
 
-                            // Setting IT55 to 20 ends the slot scan for this gun, so each call
+                            // Setting j to 20 ends the slot scan for this gun, so each call
                             // traces at most one beam per gun: the first live beam of type 1, 5 or
                             // 6 found.
-                            IT55 = 20;//exit for loop if found it
+                            j = 20;//exit for loop if found it
                         }
                     }
                 }
@@ -324,22 +324,22 @@ namespace Legioner
             BoundingSphere r_bulSphere3;
             BoundingSphere r_bulSphere4;
 
-            for (int IT = 0; IT < intGunsCount; IT++)
+            for (int i = 0; i < intGunsCount; i++)
             {
-                for (int IT55 = 0; IT55 < 20; IT55++)
+                for (int j = 0; j < 20; j++)
                 {
-                    if (bulletsList[btRobotNumber, IT, IT55].blIsBulletExist == true)
+                    if (bulletsList[btRobotNumber, i, j].blIsBulletExist == true)
                     {
-                            if (bulletsList[btRobotNumber, IT, IT55].btBulletTypeName == 1 || bulletsList[btRobotNumber, IT, IT55].btBulletTypeName == 5 || bulletsList[btRobotNumber, IT, IT55].btBulletTypeName == 6)
+                            if (bulletsList[btRobotNumber, i, j].btBulletTypeName == 1 || bulletsList[btRobotNumber, i, j].btBulletTypeName == 5 || bulletsList[btRobotNumber, i, j].btBulletTypeName == 6)
                             {
                                 bool collision = false;
-                                bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X = bulletsList[btRobotNumber, IT, IT55].v2BulletPositionBegin.X;
-                                bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y = bulletsList[btRobotNumber, IT, IT55].v2BulletPositionBegin.Y;
+                                bulletsList[btRobotNumber, i, j].v2BulletPosition.X = bulletsList[btRobotNumber, i, j].v2BulletPositionBegin.X;
+                                bulletsList[btRobotNumber, i, j].v2BulletPosition.Y = bulletsList[btRobotNumber, i, j].v2BulletPositionBegin.Y;
 
                                 while (collision == false)
                                 {
-                                    left = (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X;
-                                    top = (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y;
+                                    left = (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.X;
+                                    top = (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.Y;
                                     right = left + 1;
                                     bottom = top + 1;
 
@@ -350,20 +350,20 @@ namespace Legioner
 
                                     // Same edge rule as the general trace. The check comes first,
                                     // so a start outside the arena stops at once.
-                                    if ((int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X < 50 || (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X > 1240 || (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y < 30 || (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y > 690)
+                                    if ((int)bulletsList[btRobotNumber, i, j].v2BulletPosition.X < 50 || (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.X > 1240 || (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.Y < 30 || (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.Y > 690)
                                     {
                                         collision = true;
                                         //add impact image
-                                        bulletsList[btRobotNumber, IT, IT55].blIsBulletExist = false;
+                                        bulletsList[btRobotNumber, i, j].blIsBulletExist = false;
 
-                                        bulletsList[btRobotNumber, IT, IT55].v2BulletPositionEnd = bulletsList[btRobotNumber, IT, IT55].v2BulletPosition;
-                                        explosion.fnSetImpactLaser((short)left, (short)top, bulletsList[btRobotNumber, IT, IT55].fltRotationBullet);
+                                        bulletsList[btRobotNumber, i, j].v2BulletPositionEnd = bulletsList[btRobotNumber, i, j].v2BulletPosition;
+                                        explosion.fnSetImpactLaser((short)left, (short)top, bulletsList[btRobotNumber, i, j].fltRotationBullet);
 
-                                        if (bulletsList[btRobotNumber, IT, IT55].shBulletDamage > 0)
+                                        if (bulletsList[btRobotNumber, i, j].shBulletDamage > 0)
                                         {
                                             // Splash is applied only for positive damage, with no
                                             // enemies and with the shooter treated as a player.
-                                            fnMassDamage((int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X, (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y, bulletsList[btRobotNumber, IT, IT55].btExplRadius, bulletsList[btRobotNumber, IT, IT55].shBulletDamage, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, 0, true, false);
+                                            fnMassDamage((int)bulletsList[btRobotNumber, i, j].v2BulletPosition.X, (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.Y, bulletsList[btRobotNumber, i, j].btExplRadius, bulletsList[btRobotNumber, i, j].shBulletDamage, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, 0, true, false);
                                         }
                                         return true;
                                     }
@@ -377,19 +377,19 @@ namespace Legioner
                                                 // When gauss is 0, the beam stops on the first
                                                 // player it meets. The other players and the scenery
                                                 // are still tested at this step.
-                                                if (bulletsList[btRobotNumber, IT, IT55].gauss == 0)
+                                                if (bulletsList[btRobotNumber, i, j].gauss == 0)
                                                 {
-                                                    bulletsList[btRobotNumber, IT, IT55].blIsBulletExist = false;
-                                                    bulletsList[btRobotNumber, IT, IT55].v2BulletPositionEnd = bulletsList[btRobotNumber, IT, IT55].v2BulletPosition;
+                                                    bulletsList[btRobotNumber, i, j].blIsBulletExist = false;
+                                                    bulletsList[btRobotNumber, i, j].v2BulletPositionEnd = bulletsList[btRobotNumber, i, j].v2BulletPosition;
                                                     collision = true;
-                                                    fnLazerDamagePlayer(playerRobots, bulletsList[btRobotNumber, IT, IT55].shBulletDamage, ii, (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X, (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y, 1, bulletsList[btRobotNumber, IT, IT55].fltRotationBullet);
+                                                    fnLazerDamagePlayer(playerRobots, bulletsList[btRobotNumber, i, j].shBulletDamage, ii, (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.X, (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.Y, 1, bulletsList[btRobotNumber, i, j].fltRotationBullet);
                                                 }
                                                 else
                                                 {
                                                     // A piercing beam damages each player only while
                                                     // that player's struck flag is false.
                                                     if (playerRobots[ii].blIsRobotStriked == false)
-                                                        fnLazerDamagePlayer(playerRobots, bulletsList[btRobotNumber, IT, IT55].shBulletDamage, ii, (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X, (int)bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y, 0, bulletsList[btRobotNumber, IT, IT55].fltRotationBullet);
+                                                        fnLazerDamagePlayer(playerRobots, bulletsList[btRobotNumber, i, j].shBulletDamage, ii, (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.X, (int)bulletsList[btRobotNumber, i, j].v2BulletPosition.Y, 0, bulletsList[btRobotNumber, i, j].fltRotationBullet);
                                                 }
                                             }
                                         }
@@ -398,11 +398,11 @@ namespace Legioner
                                     // Scenery rules here match the general trace: object types 2,
                                     // 3, 4, 5 and 9 are skipped, only gauss 1 pierces, and armour
                                     // stops a piercing beam.
-                                    for (short PT = 0; PT < btObjectsCount[btCurrentLevelPictueNumber]; PT++)
+                                    for (short k = 0; k < btObjectsCount[btCurrentLevelPictueNumber]; k++)
                                     {
-                                        if (objectsList[btCurrentLevelPictueNumber, PT].blIsExist == true && objectsList[btCurrentLevelPictueNumber, PT].btObjectType != 4 && objectsList[btCurrentLevelPictueNumber, PT].btObjectType != 5 && objectsList[btCurrentLevelPictueNumber, PT].btObjectType != 2 && objectsList[btCurrentLevelPictueNumber, PT].btObjectType != 3 && objectsList[btCurrentLevelPictueNumber, PT].btObjectType != 9)
+                                        if (objectsList[btCurrentLevelPictueNumber, k].blIsExist == true && objectsList[btCurrentLevelPictueNumber, k].btObjectType != 4 && objectsList[btCurrentLevelPictueNumber, k].btObjectType != 5 && objectsList[btCurrentLevelPictueNumber, k].btObjectType != 2 && objectsList[btCurrentLevelPictueNumber, k].btObjectType != 3 && objectsList[btCurrentLevelPictueNumber, k].btObjectType != 9)
                                         {
-                                            if (objectsList[btCurrentLevelPictueNumber, PT].btColT == 1)
+                                            if (objectsList[btCurrentLevelPictueNumber, k].btColT == 1)
                                             {
                                                 left2 = 0;
                                                 right2 = 0;
@@ -411,37 +411,37 @@ namespace Legioner
 
                                                 // Same inset box as the general trace. With x = 100
                                                 // and shColR = 10, the box runs from 112 to 132.
-                                                left2 = objectsList[btCurrentLevelPictueNumber, PT].x + (50 - objectsList[btCurrentLevelPictueNumber, PT].shColR) / 2 - 8;
-                                                top2 = objectsList[btCurrentLevelPictueNumber, PT].y + (50 - objectsList[btCurrentLevelPictueNumber, PT].shColR) / 2 - 8;
+                                                left2 = objectsList[btCurrentLevelPictueNumber, k].x + (50 - objectsList[btCurrentLevelPictueNumber, k].shColR) / 2 - 8;
+                                                top2 = objectsList[btCurrentLevelPictueNumber, k].y + (50 - objectsList[btCurrentLevelPictueNumber, k].shColR) / 2 - 8;
                                                 r_bulRect2.Min = new Vector3(left2, top2, 0);
 
                                                 // A shColR of 0 uses the texture size for the box.
-                                                if (objectsList[btCurrentLevelPictueNumber, PT].shColR == 0)
+                                                if (objectsList[btCurrentLevelPictueNumber, k].shColR == 0)
                                                 {
-                                                    right2 = left2 + Object[objectsList[btCurrentLevelPictueNumber, PT].btType].Width;
-                                                    bottom2 = top2 + Object[objectsList[btCurrentLevelPictueNumber, PT].btType].Height;
+                                                    right2 = left2 + Object[objectsList[btCurrentLevelPictueNumber, k].btType].Width;
+                                                    bottom2 = top2 + Object[objectsList[btCurrentLevelPictueNumber, k].btType].Height;
                                                 }
-                                                if (objectsList[btCurrentLevelPictueNumber, PT].shColR > 0)//circles
+                                                if (objectsList[btCurrentLevelPictueNumber, k].shColR > 0)//circles
                                                 {
-                                                    right2 = left2 + objectsList[btCurrentLevelPictueNumber, PT].shColR * 2;
-                                                    bottom2 = top2 + objectsList[btCurrentLevelPictueNumber, PT].shColR * 2;
+                                                    right2 = left2 + objectsList[btCurrentLevelPictueNumber, k].shColR * 2;
+                                                    bottom2 = top2 + objectsList[btCurrentLevelPictueNumber, k].shColR * 2;
                                                 }
                                                 r_bulRect2.Max = new Vector3(right2, bottom2, 0);
 
                                                 if (r_bulRect1.Intersects(r_bulRect2))
                                                 {
-                                                    if (bulletsList[btRobotNumber, IT, IT55].gauss == 1)
+                                                    if (bulletsList[btRobotNumber, i, j].gauss == 1)
                                                     {
-                                                        if (objectsList[btCurrentLevelPictueNumber, PT].blIsObjectStriked == false)
+                                                        if (objectsList[btCurrentLevelPictueNumber, k].blIsObjectStriked == false)
                                                         {
-                                                            fnLaserDamageObject(bulletsList[btRobotNumber, IT, IT55].shBulletDamage, bulletsList[btRobotNumber, IT, IT55].btExplRadius, PT, left2, top2, left, top, bulletsList[btRobotNumber, IT, IT55].fltRotationBullet, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, 0, true);
+                                                            fnLaserDamageObject(bulletsList[btRobotNumber, i, j].shBulletDamage, bulletsList[btRobotNumber, i, j].btExplRadius, k, left2, top2, left, top, bulletsList[btRobotNumber, i, j].fltRotationBullet, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, 0, true);
                                                             // An armoured object ends a piercing beam after
                                                             // damaging it once.
-                                                            if (objectsList[btCurrentLevelPictueNumber, PT].btArmor == 1)
+                                                            if (objectsList[btCurrentLevelPictueNumber, k].btArmor == 1)
                                                             {
                                                                 collision = true;
-                                                                bulletsList[btRobotNumber, IT, IT55].blIsBulletExist = false;
-                                                                bulletsList[btRobotNumber, IT, IT55].v2BulletPositionEnd = bulletsList[btRobotNumber, IT, IT55].v2BulletPosition;
+                                                                bulletsList[btRobotNumber, i, j].blIsBulletExist = false;
+                                                                bulletsList[btRobotNumber, i, j].v2BulletPositionEnd = bulletsList[btRobotNumber, i, j].v2BulletPosition;
                                                                 return true;
                                                             }
                                                         }
@@ -451,9 +451,9 @@ namespace Legioner
                                                         collision = true;
                                                         // The beam is removed and its end point recorded
                                                         // before the damage call runs.
-                                                        bulletsList[btRobotNumber, IT, IT55].blIsBulletExist = false;
-                                                        bulletsList[btRobotNumber, IT, IT55].v2BulletPositionEnd = bulletsList[btRobotNumber, IT, IT55].v2BulletPosition;
-                                                        fnLaserDamageObject(bulletsList[btRobotNumber, IT, IT55].shBulletDamage, bulletsList[btRobotNumber, IT, IT55].btExplRadius, PT, left2, top2, left, top, bulletsList[btRobotNumber, IT, IT55].fltRotationBullet, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, 0, true);
+                                                        bulletsList[btRobotNumber, i, j].blIsBulletExist = false;
+                                                        bulletsList[btRobotNumber, i, j].v2BulletPositionEnd = bulletsList[btRobotNumber, i, j].v2BulletPosition;
+                                                        fnLaserDamageObject(bulletsList[btRobotNumber, i, j].shBulletDamage, bulletsList[btRobotNumber, i, j].btExplRadius, k, left2, top2, left, top, bulletsList[btRobotNumber, i, j].fltRotationBullet, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, 0, true);
                                                         return true;
                                                     }
                                                 }
@@ -462,29 +462,29 @@ namespace Legioner
                                             {
                                                 left2 = 0;
                                                 top2 = 0;
-                                                left2 = objectsList[btCurrentLevelPictueNumber, PT].x + 25;
-                                                top2 = objectsList[btCurrentLevelPictueNumber, PT].y + 25;
+                                                left2 = objectsList[btCurrentLevelPictueNumber, k].x + 25;
+                                                top2 = objectsList[btCurrentLevelPictueNumber, k].y + 25;
                                                 // A circular object with shColR 0 never collides.
-                                                if (objectsList[btCurrentLevelPictueNumber, PT].shColR != 0)
+                                                if (objectsList[btCurrentLevelPictueNumber, k].shColR != 0)
                                                 {
                                                     // The circle is centred at x + 25, y + 25 with
                                                     // radius shColR - 3.
-                                                    r_bulSphere3 = new BoundingSphere(new Vector3(left2, top2, 0), objectsList[btCurrentLevelPictueNumber, PT].shColR - 3);
+                                                    r_bulSphere3 = new BoundingSphere(new Vector3(left2, top2, 0), objectsList[btCurrentLevelPictueNumber, k].shColR - 3);
 
                                                     if (r_bulRect1.Intersects(r_bulSphere3))
                                                     {
-                                                        if (bulletsList[btRobotNumber, IT, IT55].gauss == 1)
+                                                        if (bulletsList[btRobotNumber, i, j].gauss == 1)
                                                         {
-                                                            if (objectsList[btCurrentLevelPictueNumber, PT].blIsObjectStriked == false)
+                                                            if (objectsList[btCurrentLevelPictueNumber, k].blIsObjectStriked == false)
                                                             {
                                                                 // Passing left2 - 25 and top2 - 25 gives the
                                                                 // object's own x and y to the damage call.
-                                                                fnLaserDamageObject(bulletsList[btRobotNumber, IT, IT55].shBulletDamage, bulletsList[btRobotNumber, IT, IT55].btExplRadius, PT, left2 - 25, top2 - 25, left, top, bulletsList[btRobotNumber, IT, IT55].fltRotationBullet, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, 0, true);
-                                                                if (objectsList[btCurrentLevelPictueNumber, PT].btArmor == 1)
+                                                                fnLaserDamageObject(bulletsList[btRobotNumber, i, j].shBulletDamage, bulletsList[btRobotNumber, i, j].btExplRadius, k, left2 - 25, top2 - 25, left, top, bulletsList[btRobotNumber, i, j].fltRotationBullet, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, 0, true);
+                                                                if (objectsList[btCurrentLevelPictueNumber, k].btArmor == 1)
                                                                 {
                                                                     collision = true;
-                                                                    bulletsList[btRobotNumber, IT, IT55].blIsBulletExist = false;
-                                                                    bulletsList[btRobotNumber, IT, IT55].v2BulletPositionEnd = bulletsList[btRobotNumber, IT, IT55].v2BulletPosition;
+                                                                    bulletsList[btRobotNumber, i, j].blIsBulletExist = false;
+                                                                    bulletsList[btRobotNumber, i, j].v2BulletPositionEnd = bulletsList[btRobotNumber, i, j].v2BulletPosition;
                                                                     return true;
                                                                 }
                                                             }
@@ -492,9 +492,9 @@ namespace Legioner
                                                         else
                                                         {
                                                             collision = true;
-                                                            bulletsList[btRobotNumber, IT, IT55].blIsBulletExist = false;
-                                                            bulletsList[btRobotNumber, IT, IT55].v2BulletPositionEnd = bulletsList[btRobotNumber, IT, IT55].v2BulletPosition;
-                                                            fnLaserDamageObject(bulletsList[btRobotNumber, IT, IT55].shBulletDamage, bulletsList[btRobotNumber, IT, IT55].btExplRadius, PT, left2 - 25, top2 - 25, left, top, bulletsList[btRobotNumber, IT, IT55].fltRotationBullet, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, 0, true);
+                                                            bulletsList[btRobotNumber, i, j].blIsBulletExist = false;
+                                                            bulletsList[btRobotNumber, i, j].v2BulletPositionEnd = bulletsList[btRobotNumber, i, j].v2BulletPosition;
+                                                            fnLaserDamageObject(bulletsList[btRobotNumber, i, j].shBulletDamage, bulletsList[btRobotNumber, i, j].btExplRadius, k, left2 - 25, top2 - 25, left, top, bulletsList[btRobotNumber, i, j].fltRotationBullet, playerRobots, enemiesList, btPlayerRobotsCount, btRobotNumber, 0, true);
                                                             return true;
                                                         }
                                                     }
@@ -505,13 +505,13 @@ namespace Legioner
                                     }
                                     // The beam advances only after every test at the current point
                                     // has run.
-                                    bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.X += bulletsList[btRobotNumber, IT, IT55].v2BulletdXdY.X;
-                                    bulletsList[btRobotNumber, IT, IT55].v2BulletPosition.Y += bulletsList[btRobotNumber, IT, IT55].v2BulletdXdY.Y;
+                                    bulletsList[btRobotNumber, i, j].v2BulletPosition.X += bulletsList[btRobotNumber, i, j].v2BulletdXdY.X;
+                                    bulletsList[btRobotNumber, i, j].v2BulletPosition.Y += bulletsList[btRobotNumber, i, j].v2BulletdXdY.Y;
                                 }
 
                                 // This ends the slot scan for the current gun, so only one beam
                                 // per gun is traced.
-                                IT55 = 20;//exit for loop if found it
+                                j = 20;//exit for loop if found it
                             }
                     }
                 }
