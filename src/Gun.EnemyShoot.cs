@@ -68,12 +68,12 @@ namespace Legioner
                                     // the gun position plus (1, 0).
                                     enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletPosition.X = ((float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns) + enemiesGunsList[btEnemiesCounter, 0].v2GunPosition.X);
                                     enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletPosition.Y = ((float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns) + enemiesGunsList[btEnemiesCounter, 0].v2GunPosition.Y);
-                                    // 1.57079637f is π/2 as a float. The flight direction is the
+                                    // MathHelper.PiOver2 is π/2 as a float. The flight direction is the
                                     // gun rotation turned back a quarter turn, so rotation θ moves
                                     // along (sin θ, -cos θ). Speed is fltBulletSpeed / 1.25.
                                     // Example: speed 10 at rotation 0 gives dXdY (0, -8).
-                                    enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f);
-                                    enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns- 1.57079637f);
+                                    enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2);
+                                    enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns- MathHelper.PiOver2);
                                     enemiesBulletsList[btEnemiesCounter,0,i].btBulletTypeName = 0;
                                     // The texture, reload, clip and recoil values are read through
                                     // btGunRobotType. Speed, damage, type, sprite count, flags,
@@ -137,8 +137,8 @@ namespace Legioner
                                     // The laser's step length is a fixed 1.25 along the gun
                                     // heading. fltBulletSpeed does not affect it, unlike the other
                                     // types.
-                                    enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.X = 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns- 1.57079637f);
-                                    enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.Y = 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns- 1.57079637f);
+                                    enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.X = 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns- MathHelper.PiOver2);
+                                    enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.Y = 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns- MathHelper.PiOver2);
                                     enemiesBulletsList[btEnemiesCounter, 0, i].btBulletTextureNum = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunRobotType].btBulletNumber;
                                     enemiesBulletsList[btEnemiesCounter, 0, i].blIsBulletExist = true;
                                     enemiesBulletsList[btEnemiesCounter, 0, i].fltRotationBullet = enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns;
@@ -195,8 +195,8 @@ namespace Legioner
 
                                         enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletPosition.X = ((float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns) + enemiesGunsList[btEnemiesCounter, 0].v2GunPosition.X);
                                         enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletPosition.Y = ((float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns) + enemiesGunsList[btEnemiesCounter, 0].v2GunPosition.Y);
-                                        enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns- 1.57079637f);
-                                        enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns- 1.57079637f);
+                                        enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns- MathHelper.PiOver2);
+                                        enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns- MathHelper.PiOver2);
                                         enemiesBulletsList[btEnemiesCounter, 0, i].btBulletTextureNum = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunRobotType].btBulletNumber;
                                         enemiesBulletsList[btEnemiesCounter, 0, i].blIsBulletExist = true;
                                         enemiesBulletsList[btEnemiesCounter, 0, i].fltRotationBullet = enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns;
@@ -242,8 +242,8 @@ namespace Legioner
                                         // turns the same amount the other way. Example:
                                         // btDisorderRate 10 gives about 0.0534 rad each side. A
                                         // rate of 0 sends all three along one line.
-                                        enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f - (0.005340708f * gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].btDisorderRate));
-                                        enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f - (0.005340708f * gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].btDisorderRate));
+                                        enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2 - (0.005340708f * gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].btDisorderRate));
+                                        enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2 - (0.005340708f * gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].btDisorderRate));
                                         enemiesBulletsList[btEnemiesCounter, 0, i].btBulletTextureNum = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunRobotType].btBulletNumber;
                                         enemiesBulletsList[btEnemiesCounter, 0, i].blIsBulletExist = true;
                                         enemiesBulletsList[btEnemiesCounter, 0, i].fltRotationBullet = enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns;
@@ -263,8 +263,8 @@ namespace Legioner
                                         enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletPosition.Y = ((float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns) + enemiesGunsList[btEnemiesCounter, 0].v2GunPosition.Y);
                                         // The centre missile has no spread term, so it flies
                                         // exactly like a single missile.
-                                        enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f);
-                                        enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f);
+                                        enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2);
+                                        enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2);
                                         enemiesBulletsList[btEnemiesCounter, 0, i].btBulletTextureNum = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunRobotType].btBulletNumber;
                                         enemiesBulletsList[btEnemiesCounter, 0, i].blIsBulletExist = true;
                                         enemiesBulletsList[btEnemiesCounter, 0, i].fltRotationBullet = enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns;
@@ -284,8 +284,8 @@ namespace Legioner
                                         // It uses the same spread as the first missile, mirrored
                                         // by a plus sign, which keeps the volley symmetric about
                                         // the heading.
-                                        enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f + (0.005340708f * gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].btDisorderRate));
-                                        enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f + (0.005340708f * gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].btDisorderRate));
+                                        enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2 + (0.005340708f * gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].btDisorderRate));
+                                        enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2 + (0.005340708f * gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].btDisorderRate));
                                         enemiesBulletsList[btEnemiesCounter, 0, i].btBulletTextureNum = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunRobotType].btBulletNumber;
                                         enemiesBulletsList[btEnemiesCounter, 0, i].blIsBulletExist = true;
                                         enemiesBulletsList[btEnemiesCounter, 0, i].fltRotationBullet = enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns;
@@ -395,8 +395,8 @@ namespace Legioner
 
                                     enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletPosition.X = ((float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns) + enemiesGunsList[btEnemiesCounter, 0].v2GunPosition.X);
                                     enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletPosition.Y = ((float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns) + enemiesGunsList[btEnemiesCounter, 0].v2GunPosition.Y);
-                                    enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f);
-                                    enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns- 1.57079637f);
+                                    enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2);
+                                    enemiesBulletsList[btEnemiesCounter, 0, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns- MathHelper.PiOver2);
                                     enemiesBulletsList[btEnemiesCounter, 0, i].btBulletTextureNum = gunsInfo[enemiesGunsList[btEnemiesCounter, 0].btGunRobotType].btBulletNumber;
                                     enemiesBulletsList[btEnemiesCounter, 0, i].blIsBulletExist = true;
                                     enemiesBulletsList[btEnemiesCounter, 0, i].fltRotationBullet = enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns;
@@ -442,8 +442,8 @@ namespace Legioner
                                         enemiesGunsList[btEnemiesCounter, 1].shGunReloaded = (short)(gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunRobotType].shClipReload / 2);
                                     }
 
-                                    enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 1].fltRotationGuns - 1.57079637f);
-                                    enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 1].fltRotationGuns- 1.57079637f);
+                                    enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 1].fltRotationGuns - MathHelper.PiOver2);
+                                    enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 1].fltRotationGuns- MathHelper.PiOver2);
                                     // The type written here is overwritten a few lines below by
                                     // btTypeName from gunsInfo.
                                     enemiesBulletsList[btEnemiesCounter, 1, i].btBulletTypeName = 0;
@@ -489,8 +489,8 @@ namespace Legioner
                                     enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletPositionBegin = enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletPosition;
                                     // The step length is a fixed 1.25, independent of
                                     // fltBulletSpeed.
-                                    enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.X = 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 1].fltRotationGuns - 1.57079637f);
-                                    enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.Y = 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 1].fltRotationGuns- 1.57079637f);
+                                    enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.X = 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 1].fltRotationGuns - MathHelper.PiOver2);
+                                    enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.Y = 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 1].fltRotationGuns- MathHelper.PiOver2);
                                     enemiesBulletsList[btEnemiesCounter, 1, i].btBulletTextureNum = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunRobotType].btBulletNumber;
                                     enemiesBulletsList[btEnemiesCounter, 1, i].blIsBulletExist = true;
                                     enemiesBulletsList[btEnemiesCounter, 1, i].fltRotationBullet = enemiesGunsList[btEnemiesCounter, 1].fltRotationGuns;
@@ -540,8 +540,8 @@ namespace Legioner
 
                                         enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletPosition.X = ((float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns) + enemiesGunsList[btEnemiesCounter, 1].v2GunPosition.X);
                                         enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletPosition.Y = ((float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns) + enemiesGunsList[btEnemiesCounter, 1].v2GunPosition.Y);
-                                        enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f);
-                                        enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f);
+                                        enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2);
+                                        enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2);
                                         enemiesBulletsList[btEnemiesCounter, 1, i].btBulletTextureNum = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunRobotType].btBulletNumber;
                                         enemiesBulletsList[btEnemiesCounter, 1, i].blIsBulletExist = true;
                                         enemiesBulletsList[btEnemiesCounter, 1, i].fltRotationBullet = enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns;
@@ -582,8 +582,8 @@ namespace Legioner
                                         // The left missile is turned by btDisorderRate *
                                         // 0.005340708 radians, and the third is turned the same
                                         // amount the other way.
-                                        enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f - 0.005340708f * gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].btDisorderRate);
-                                        enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f - 0.005340708f * gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].btDisorderRate);
+                                        enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2 - 0.005340708f * gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].btDisorderRate);
+                                        enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2 - 0.005340708f * gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].btDisorderRate);
                                         enemiesBulletsList[btEnemiesCounter, 1, i].btBulletTextureNum = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunRobotType].btBulletNumber;
                                         enemiesBulletsList[btEnemiesCounter, 1, i].blIsBulletExist = true;
                                         enemiesBulletsList[btEnemiesCounter, 1, i].fltRotationBullet = enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns;
@@ -599,8 +599,8 @@ namespace Legioner
 
                                         enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletPosition.X = ((float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns) + enemiesGunsList[btEnemiesCounter, 1].v2GunPosition.X);
                                         enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletPosition.Y = ((float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns) + enemiesGunsList[btEnemiesCounter, 1].v2GunPosition.Y);
-                                        enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f);
-                                        enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f);
+                                        enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2);
+                                        enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2);
                                         enemiesBulletsList[btEnemiesCounter, 1, i].btBulletTextureNum = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunRobotType].btBulletNumber;
                                         enemiesBulletsList[btEnemiesCounter, 1, i].blIsBulletExist = true;
                                         enemiesBulletsList[btEnemiesCounter, 1, i].fltRotationBullet = enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns;
@@ -616,8 +616,8 @@ namespace Legioner
 
                                         enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletPosition.X = ((float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns) + enemiesGunsList[btEnemiesCounter, 1].v2GunPosition.X);
                                         enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletPosition.Y = ((float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns) + enemiesGunsList[btEnemiesCounter, 1].v2GunPosition.Y);
-                                        enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f + (0.005340708f * gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].btDisorderRate));
-                                        enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f + (0.005340708f * gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].btDisorderRate));
+                                        enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2 + (0.005340708f * gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].btDisorderRate));
+                                        enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2 + (0.005340708f * gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].btDisorderRate));
                                         enemiesBulletsList[btEnemiesCounter, 1, i].btBulletTextureNum = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunRobotType].btBulletNumber;
                                         enemiesBulletsList[btEnemiesCounter, 1, i].blIsBulletExist = true;
                                         enemiesBulletsList[btEnemiesCounter, 1, i].fltRotationBullet = enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns;
@@ -712,8 +712,8 @@ namespace Legioner
 
                                     enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletPosition.X = ((float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns) + enemiesGunsList[btEnemiesCounter, 1].v2GunPosition.X);
                                     enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletPosition.Y = ((float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns) + enemiesGunsList[btEnemiesCounter, 1].v2GunPosition.Y);
-                                    enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f);
-                                    enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - 1.57079637f);
+                                    enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.X = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Cos(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2);
+                                    enemiesBulletsList[btEnemiesCounter, 1, i].v2BulletdXdY.Y = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunInfoNumber].fltBulletSpeed / 1.25f * (float)Math.Sin(enemiesGunsList[btEnemiesCounter, 0].fltRotationGuns - MathHelper.PiOver2);
                                     enemiesBulletsList[btEnemiesCounter, 1, i].btBulletTextureNum = gunsInfo[enemiesGunsList[btEnemiesCounter, 1].btGunRobotType].btBulletNumber;
                                     enemiesBulletsList[btEnemiesCounter, 1, i].blIsBulletExist = true;
                                     enemiesBulletsList[btEnemiesCounter, 1, i].fltRotationBullet = enemiesGunsList[btEnemiesCounter, 1].fltRotationGuns;

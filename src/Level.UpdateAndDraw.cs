@@ -522,7 +522,7 @@ namespace Legioner
                 y = (((PlayerLight.Height / 2) + 27) * (float)Math.Sin(fltRotation - (Math.PI / 2))) + y;
                 // Adding pi turns the light sprite around so that its wide end points away from
                 // the robot.
-                spriteBatch.Draw(PlayerLight, new Rectangle((int)x, (int)y, PlayerLight.Width, PlayerLight.Height), null, Color.White, fltRotation + 3.1415927f, new Vector2(PlayerLight.Width / 2, PlayerLight.Height / 2), SpriteEffects.None, 0);
+                spriteBatch.Draw(PlayerLight, new Rectangle((int)x, (int)y, PlayerLight.Width, PlayerLight.Height), null, Color.White, fltRotation + MathHelper.Pi, new Vector2(PlayerLight.Width / 2, PlayerLight.Height / 2), SpriteEffects.None, 0);
             }
         }
 
