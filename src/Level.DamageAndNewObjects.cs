@@ -14,7 +14,7 @@ namespace Legioner
             int by, float fltRotation, PlayerRobot[] playerRobots, EnemiesList[] enemiesList,
             byte btPlayersCount, byte btPlayerNumber, byte btEnemiesCount, bool blIsPlayerShooting)
         {
-            if (btRadiusDamage > 0 && objectsList[btCurrentLevelPictueNumber, intObjectNumber].btArmor == 0)
+            if (btRadiusDamage > 0)
             {
                 fnMassDamage(bx, by, btRadiusDamage, shBulletsDamage, playerRobots, enemiesList, btPlayersCount, btPlayerNumber, btEnemiesCount, blIsPlayerShooting, false);
             }
@@ -106,11 +106,6 @@ namespace Legioner
             }
             else
             {
-                if (btRadiusDamage > 0)
-                {
-                    fnMassDamage(bx, by, btRadiusDamage, shBulletsDamage, playerRobots, enemiesList, btPlayersCount, btPlayerNumber, btEnemiesCount, blIsPlayerShooting, false);
-                }
-
                 // An armored object takes no HP loss. It only shows the laser impact at the exact
                 // hit point.
                 explosion.fnSetImpactLaser((short)(bx), (short)(by), fltRotation);
