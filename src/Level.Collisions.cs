@@ -118,11 +118,12 @@ namespace Legioner
                                     player.Max = new Vector3(playerMaxX, playerMaxY, 0);
                                     if (bullet.Intersects(player))
                                     {
-                                        // The shot is marked dead before the damage call. The
-                                        // player loop still runs to its end for this shot.
+                                        // The shot is marked dead before the damage call, and
+                                        // the player loop ends with it.
                                         bulletsList[i, j, k].blIsBulletExist = false;
                                         // Light bullets report the bullet centre as the hit point.
                                         fnDamagePlayer(playerRobots, bulletsList[i, j, k].shBulletDamage, m, (int)bulletsList[i, j, k].v2BulletPosition.X, (int)bulletsList[i, j, k].v2BulletPosition.Y, 1, bulletsList[i, j, k].fltRotationBullet);
+                                        break;
                                     }
                                 }
                             }
@@ -156,6 +157,7 @@ namespace Legioner
                                             // bulletMinX and bulletMinY, as the hit point, not the
                                             // centre.
                                             fnRocketDamagePlayer(playerRobots, bulletsList[i, j, k].shBulletDamage, m, bulletMinX, bulletMinY, 1, bulletsList[i, j, k].fltRotationBullet);
+                                            break;
                                         }
                                     }
                                 }
@@ -209,6 +211,7 @@ namespace Legioner
                                         // separately from the impact point.
                                         fnDamageEnemy(enemiesList, bulletsList[i, j, k].shBulletDamage, l, (int)enemiesList[l].v2RobotPosition.X, (int)enemiesList[l].v2RobotPosition.Y,
                                             bulletMinX, bulletMinY, 1, bulletsList[i, j, k].fltRotationBullet, i);
+                                        break;
                                     }
                                 }
                             }
@@ -241,6 +244,7 @@ namespace Legioner
                                         // count, so the damage call can reach enemies other than
                                         // the one hit.
                                         fnRocketDamageEnemy(enemiesList, bulletsList[i, j, k].shBulletDamage, bulletsList[i, j, k].btExplRadius, l, (int)enemiesList[l].v2RobotPosition.X, (int)enemiesList[l].v2RobotPosition.Y, bulletMinX, bulletMinY, 1, bulletsList[i, j, k].fltRotationBullet, btEnemiesCount, i);
+                                        break;
                                     }
                                 }
                             }

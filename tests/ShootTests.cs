@@ -111,5 +111,34 @@ namespace Legioner.Tests
             Assert.False(enemies[0].blIsExist);
             Assert.Equal(1, Player.firstPlayerUpgradeStatus.btEnemiesKilledAdd);
         }
+
+        // A shot whose box covers two robots at once is spent on the first: a shell takes its
+        // damage off that one alone, a rocket its hit off that one and its blast off both, once.
+        [Theory]
+        [InlineData((byte)0, 80, 100)]
+        [InlineData((byte)2, 60, 80)]
+        public void AShotOverTwoRobotsIsSpentOnTheFirst(byte btTypeName, int intFirstHP, int intSecondHP)
+        {
+            new Sound();
+            BulletsList[,,] bullets = new BulletsList[4, 4, 20];
+            bullets[0, 0, 0] = new BulletsList { blIsBulletExist = true, btBulletTypeName = btTypeName, v2BulletPosition = new Vector2(905, 320), shBulletDamage = 20, btExplRadius = 30 };
+            EnemiesList[] enemies = new EnemiesList[30];
+            PlayerRobot[] players = new PlayerRobot[4];
+            for (int i = 1; i < 3; i++)
+            {
+                enemies[i - 1] = new EnemiesList { blIsExist = true, v2RobotPosition = new Vector2(905, 320), v2RobotSize = new Vector2(40, 40), shHP = 100, shHPMax = 100 };
+                players[i] = new PlayerRobot { blIsExist = true, v2PlayerPosition = new Vector2(905, 320), v2PlayerSize = new Vector2(40, 40), intHp = 100 };
+            }
+
+            new Level().fnCollisionBulletsWithEnemies(bullets, 4, new Vector2(5, 5), enemies, 1, 2);
+            Assert.Equal(intFirstHP, enemies[0].shHP);
+            Assert.Equal(intSecondHP, enemies[1].shHP);
+
+            // Players take no blast from a rocket.
+            bullets[0, 0, 0].blIsBulletExist = true;
+            new Level().fnCollisionBulletsWithPlayers(bullets, 4, new Vector2(5, 5), players, 1, 3, true);
+            Assert.Equal(80, players[1].intHp);
+            Assert.Equal(100, players[2].intHp);
+        }
     }
 }
