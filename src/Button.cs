@@ -493,6 +493,9 @@ namespace Legioner
                         }
                     }
 
+                // The button shows its activated look while one of its pad keys is held.
+                this.IsActive = blIsActivated;
+
                 ////////////////////////////////////////////////////////////
                 if (this.Alpha != (short)255)
                 {
