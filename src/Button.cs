@@ -385,7 +385,6 @@ namespace Legioner
             {
                 // The ref outputs are reset every call, so a caller sees a click for one update
                 // only. It must act on it in that same frame.
-                this.IsActive = false;
                 blIsActivated = false;
                 blIsClicked = false;
                 ////////////////////////////
@@ -493,9 +492,6 @@ namespace Legioner
                         }
                     }
 
-                // The button shows its activated look while one of its pad keys is held.
-                this.IsActive = blIsActivated;
-
                 ////////////////////////////////////////////////////////////
                 if (this.Alpha != (short)255)
                 {
@@ -507,6 +503,10 @@ namespace Legioner
                         this.Alpha = (short)255;
                 }
             }
+
+            // The button shows its activated look while one of its pad keys is held, and never
+            // while it is disabled.
+            this.IsActive = blIsActivated;
         }
 
         /// <summary>
